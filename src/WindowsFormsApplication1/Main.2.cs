@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Novasail.Types;
+using Lorvatra.Types;
 
 namespace WindowsFormsApplication1
 {
@@ -478,7 +478,7 @@ namespace WindowsFormsApplication1
         {
             // Transfers run only while both the USB link and the device link report connected.
             // Otherwise the button does nothing.
-            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == NOVASAIL_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
+            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
             {
                 // Read pointer VS transmission length
                 int Transmission_Length = CCxxx0_MDMCFG1;
@@ -552,7 +552,7 @@ namespace WindowsFormsApplication1
         // Button to write Waypoints to device
         private void Button_SaveWPtodevice(object sender, EventArgs e)
         {
-            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == NOVASAIL_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
+            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
             {
                 byte[] Buffer_data_to_send = new byte[1500];
                 Stop_Timer2();                                                      // Stop SysTick timer 2
@@ -610,7 +610,7 @@ namespace WindowsFormsApplication1
         // Button to erase Waypoints
         private void Button_Erase_WP(object sender, EventArgs e)
         {
-            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == NOVASAIL_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
+            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
             {
                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                 DialogResult result;
@@ -694,7 +694,7 @@ namespace WindowsFormsApplication1
         // Save button setup
         private void setupsavetodevice(object sender, EventArgs e)
         {
-            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == NOVASAIL_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
+            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
             {
                 Stop_Timer2();                                              // Stop SysTick timer 2
                 progressBarSetup.Value = 0;
@@ -765,7 +765,7 @@ namespace WindowsFormsApplication1
         // Load button setup
         private void setuploadfromdevice(object sender, EventArgs e)
         {
-            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == NOVASAIL_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
+            if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
             {
                 int temp;
                 // Initialize reception buffers

@@ -722,6 +722,32 @@ namespace WindowsFormsApplication1
 
         // private variable definition
         private Int32 previous_num_data_message = 1;        //default value is 1
+        private Int32 previous_num_data_COMport = 0;
+        private int previous_header_received = 0;
+        private bool exit_GUI = false;
+
+        //Serial port, dongle and device state
+        public static SerialPort NSCOMport;
+        public static volatile LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE NS_Device_Communication_State = LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.NOT_CONNECTED;
+        private string NS_Device_ID = "";
+        private string NS_Device_Boot_Loader_ID = "";
+        private string NS_Device_Serial_Number = "";
+        private int RSSI_Level = 0;
+        private bool SEND_ID = false;
+        private bool PAIRING_REQUEST_REPLIED = false;
+        private int PAIRING_REQUEST_Retry = 0;
+        private int BlueTooth_Retrial_CNT = 0;
+        private int COM_available_array_size = 0;
+        private int index_COM_available_array_size = 0;
+        private bool PORT_ALREADY_OPEN = false;
+        private string Dongle_Firmware_version = "";
+        private string Dongle_BL_version = "";
+        private uint CRC_Received_dongle = 0;
+        private uint CRC_Received_NS_Device = 0;
+        public static volatile Boolean COM_Port_Received_Dongle_CRC_RQ = false;
+        public static volatile Boolean COM_Port_Received_NS_Device_CRC_RQ = false;
+        public static volatile Boolean COM_Port_Received_NS360RC_PAGE_ERASE_RQ = false;
+        private bool Updating_WP_List = false;
         //WP Buffer
         private byte[] data_to_dongle = new byte[14336];		//TO DONGLE
     

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using Novasail.Types;
+using Lorvatra.Types;
 
 namespace WindowsFormsApplication1
 {
@@ -459,6 +459,40 @@ namespace WindowsFormsApplication1
                 {
                     progressBarGPS.Visible = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Shows the device picture only for the exact string "true"; calls from other threads
+        /// are marshalled to the UI thread.
+        /// </summary>
+        private void Set_Picture_Box(string text)
+        {
+            if (pictureBoxdeviceID.InvokeRequired)
+            {
+                SetTextCallback d = new SetTextCallback(Set_Picture_Box);
+                this.Invoke(d, new object[] { text });
+            }
+            else
+            {
+                pictureBoxdeviceID.Visible = (text == "true");
+            }
+        }
+
+        /// <summary>
+        /// Shows the antenna picture only for the exact string "true"; timer_250ms_event flashes
+        /// it through here.
+        /// </summary>
+        private void Set_Picture_BoxAntenna(string text)
+        {
+            if (pictureBoxantenna.InvokeRequired)
+            {
+                SetTextCallbackBoxAntenna d = new SetTextCallbackBoxAntenna(Set_Picture_BoxAntenna);
+                this.Invoke(d, new object[] { text });
+            }
+            else
+            {
+                pictureBoxantenna.Visible = (text == "true");
             }
         }
 

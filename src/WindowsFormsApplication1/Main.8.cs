@@ -6,7 +6,7 @@ using System.IO; // file
 using System.IO.Ports; // Serial COM Port
 using WindowsFormsApplication.Properties;
 
-using Lorvatra_API_V1;
+using Lorvatra.Types;
 
 namespace WindowsFormsApplication1
 {
@@ -57,6 +57,38 @@ namespace WindowsFormsApplication1
         /// 0x8005 is the CRC-16 polynomial x^16 + x^15 + x^2 + 1 in its normal, non-reflected form.
         /// </summary>
         private static int CRC16_POLY = 0x8005;
+
+        // CC2500 register numbers, also used as frame sizes and offsets
+        private const int CCxxx0_FSCTRL1 = 0x0B;
+        private const int CCxxx0_FSCTRL0 = 0x0C;
+        private const int CCxxx0_FREQ2 = 0x0D;
+        private const int CCxxx0_FREQ1 = 0x0E;
+        private const int CCxxx0_FREQ0 = 0x0F;
+        private const int CCxxx0_MDMCFG1 = 0x13;
+        private const int CCxxx0_DEVIATN = 0x15;
+        private const int CCxxx0_MCSM2 = 0x16;
+        private const int CCxxx0_MCSM1 = 0x17;
+        private const int CCxxx0_WOREVT1 = 0x1E;
+        private const int CCxxx0_TEST1 = 0x2D;
+
+        // GPS_KML_template indices
+        private const int name = 3;
+        private const int KmlTrailerLastLine = 20;
+
+        // Device and dongle request codes
+        private const byte NS_GET_ID = 133;
+        private const byte NS360RC_GET_SERIAL_NUMBER_RQ = 178;
+        private const byte READ_MEMORY_ADRESS_FROM = 205;
+        private const byte SEND_NOW_TO_CC2500 = 0xF2;
+        private const byte GET_SOFT_DONGLE_BOOT_LOADER_VERSION = 156;
+        private const byte NS360RC_ERASE_FIRMWARE_UPDATE_FLAG_RQ = 77;
+        private const byte NS360RC_CRC_CHECK_RQ = 100;
+
+        // Device memory addresses
+        private const int FLASH_DATA_WP_START_ADDR = 0x1000;
+        private const int EEPROM_WRITE_WP_START_ADDR = 0x81000;
+        private const int EEPROM_ADD_MAG_GPS_HEADING = 0x98;
+        private int base_offset = 0;
         #endregion
 
         /// <summary>

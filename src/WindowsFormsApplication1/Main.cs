@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Novasail.Types;
+using Lorvatra.Types;
 
 using WindowsFormsApplication.Properties;
 
