@@ -57,12 +57,12 @@ namespace WindowsFormsApplication1
             }
             int header;
             // A nonzero count means the previous chunk ended partway through a radio frame. The
-            // new bytes are accepted only if, together with the saved count and the 2 length
-            // bytes, they add up exactly to the declared message length. Otherwise the partial
-            // frame is dropped and the input buffer is cleared.
+            // new bytes are accepted only if, together with the saved count (which holds the 2
+            // length bytes) and the E6 header, they add up exactly to the declared message
+            // length. Otherwise the partial frame is dropped and the input buffer is cleared.
             if (previous_num_data_COMport != 0)
             {
-                if (previous_num_data_COMport + NSCOMport.BytesToRead + 2 == previous_num_data_message)
+                if (previous_num_data_COMport + NSCOMport.BytesToRead + 1 == previous_num_data_message)
                 {
                     // A continuation chunk has no header byte of its own, so the header saved from
                     // the first chunk is reused.
@@ -147,11 +147,9 @@ namespace WindowsFormsApplication1
                     Set_Picture_Box("true");
                     int bytesToRead = NSCOMport.BytesToRead;
                     int offset = 0;
-                    // On a continuation, writing resumes one byte after the saved count. The first
-                    // chunk had its header consumed separately, so this keeps the frame offsets in
-                    // RX_buffer aligned.
-                    if (previous_num_data_COMport != 0)
-                        offset = 1;
+                    // On a continuation, writing resumes right after the saved count: the first
+                    // chunk had its header consumed separately, so the frame offsets in RX_buffer
+                    // stay aligned.
                     int length = bytesToRead + previous_num_data_COMport + offset;
                     // Clamped to stay within RX_buffer; bytes past index 4998 are left unread in
                     // the port.
@@ -180,7 +178,7 @@ namespace WindowsFormsApplication1
                             return;
                         previous_num_data_COMport = 0;
                     }
-                    else if (previous_num_data_message != previous_num_data_COMport + bytesToRead + 2)
+                    else if (previous_num_data_message != previous_num_data_COMport + bytesToRead + 1)
                     {
                         previous_num_data_COMport = 0;
                         previous_num_data_message = 0;

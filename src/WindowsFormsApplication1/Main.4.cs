@@ -477,6 +477,26 @@ namespace WindowsFormsApplication1
             Main.NSCOMport.PortName = "Lorvatra";
             Main.NSCOMport.ErrorReceived += new System.IO.Ports.SerialErrorReceivedEventHandler(NScomport_ErrorReceived);
             Main.NSCOMport.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(NScomport_DataReceived);
+            // Mono's SerialPort never raises DataReceived: there a timer of the UI loop hands the
+            // waiting bytes to the same handler, also inside the waits' DoEvents loops.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                System.Windows.Forms.Timer COMport_poll = new System.Windows.Forms.Timer(this.components);
+                COMport_poll.Interval = 5;
+                COMport_poll.Tick += delegate
+                {
+                    try
+                    {
+                        if (Main.NSCOMport.IsOpen && Main.NSCOMport.BytesToRead > 0)
+                            NScomport_DataReceived(Main.NSCOMport, null);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex.GetType().Name);
+                    }
+                };
+                COMport_poll.Start();
+            }
             
 
             WindowsFormsApplication1.Main.StateObjClass stateObjcls = new WindowsFormsApplication1.Main.StateObjClass();

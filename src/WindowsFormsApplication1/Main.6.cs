@@ -76,15 +76,14 @@ namespace WindowsFormsApplication1
                 String langage;
                 if (param_user.language == "Francais")
                 {
-                    langage = "www.devicemaker.example/fr/registration.php?device=NS-START.Pro&";
+                    langage = "www.devicemaker.example/fr/registration.php?device=NS-START.Pro";
                 }
                 else
                 {
-                    langage = "www.devicemaker.example/en/registration.php?device=NS-START.Pro&";
+                    langage = "www.devicemaker.example/en/registration.php?device=NS-START.Pro";
                 }
                 // send params to the dedicated client web site :
                 langage += "&tys=" + this.NS_Device_Serial_Number;
-                // The URL already ends with "&", so this produces "&&" before the first parameter.
                 langage += "&Aa=" + deviceID ;
                 langage += "&Bbb=" + deviceType;
                 System.Diagnostics.Process.Start(langage);

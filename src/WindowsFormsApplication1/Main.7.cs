@@ -165,7 +165,7 @@ namespace WindowsFormsApplication1
                     switch (NS_Device_Communication_State)
                     {
                         case LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.NOT_CONNECTED:
-                            timer_250ms.Enabled = true;
+                            timer250ms_active = true;
 
                             SEND_ID = false;
 
@@ -218,7 +218,9 @@ namespace WindowsFormsApplication1
                             // PAIRING_REQUEST_REPLIED is cleared at the end of every CONNECTED
                             // tick, so it is true here only if a reply came in since the last
                             // request. Four ticks in a row without a reply drop both state
-                            // machines back to NOT_CONNECTED.
+                            // machines back to NOT_CONNECTED; a reply starts the count again.
+                            if (PAIRING_REQUEST_REPLIED == true)
+                                PAIRING_REQUEST_Retry = 0;
                             if (PAIRING_REQUEST_REPLIED == false)
                             {
                                 PAIRING_REQUEST_Retry++;
@@ -904,12 +906,11 @@ namespace WindowsFormsApplication1
             WPdataGridView.Refresh();
         }
 
-        private float buffer_WP_Data_Received_retreive_lat_long(int num)
+        private double buffer_WP_Data_Received_retreive_lat_long(int num)
         {
             // Bytes are little-endian: byte 0 is least significant. The signed 32-bit value is in
-            // units of 1e-7 degree, e.g. 0x1A2B3C4D (439041101) gives 43.9041101. The result is
-            // narrowed to float, which keeps about 7 significant digits.
-            float val = (float)((buffer_WP_Data_Received[num + 3] << 24 | buffer_WP_Data_Received[num + 2] << 16 | buffer_WP_Data_Received[num + 1] << 8 | buffer_WP_Data_Received[num + 0]) / 10000000.0);
+            // units of 1e-7 degree, e.g. 0x1A2B3C4D (439041101) gives 43.9041101.
+            double val = (buffer_WP_Data_Received[num + 3] << 24 | buffer_WP_Data_Received[num + 2] << 16 | buffer_WP_Data_Received[num + 1] << 8 | buffer_WP_Data_Received[num + 0]) / 10000000.0;
             return val;
         }
 
