@@ -5,6 +5,9 @@
 # Usage: stubs/start.sh [PORT] [stand-in options...]
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
+export DEBIAN_FRONTEND=noninteractive
+dpkg -s mono-devel mono-xbuild socat gcc libc6-dev > /dev/null 2>&1 || \
+    { apt-get update -qq && apt-get install -y -qq --no-install-recommends mono-devel mono-xbuild socat gcc libc6-dev > /dev/null; }
 xbuild /nologo /v:quiet "$here/../src/WindowsFormsApplication1.csproj"
 bash "$here/device.sh" "$@" &
 device=$!

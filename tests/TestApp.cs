@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -58,9 +60,13 @@ namespace ManagerTests
             return typeof(Main).GetMethod(name, Any).Invoke(Main, args);
         }
 
-        /// <summary>Runs a button's handler as a click does.</summary>
+        /// <summary>Shows the button's tab, then clicks it.</summary>
         public static void Click(string button)
         {
+            Control control = Get<Button>(button);
+            while (!(control is TabPage))
+                control = control.Parent;
+            Get<TabControl>("tabControl").SelectedTab = (TabPage)control;
             Get<Button>(button).PerformClick();
             Pump(50);
         }
@@ -165,6 +171,52 @@ namespace ManagerTests
         {
             foreach (Form f in forms)
                 yield return f;
+        }
+    }
+
+    /// <summary>
+    /// The device stand-in of stubs/, run through stubs/device.sh on its own port name.
+    /// </summary>
+    public static class StandIn
+    {
+        public const string Port = "/dev/ttyUSB7";
+        public static string LogFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".log");
+        public static string MuteFile = LogFile + ".mute";
+        static Process device;
+
+        public static void Start(params string[] options)
+        {
+            Stop();
+            string script = Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "../../stubs/device.sh");
+            ProcessStartInfo start = new ProcessStartInfo("bash", "-c \"exec bash '" + script + "' " + Port + " --mute-file " + MuteFile + " " + string.Join(" ", options) + " 2>>" + LogFile + "\"");
+            start.UseShellExecute = false;
+            device = Process.Start(start);
+            App.WaitFor(() => File.Exists(Port), 20000);
+        }
+
+        public static void Stop()
+        {
+            if (device == null)
+                return;
+            Process.Start("kill", device.Id.ToString()).WaitForExit();
+            device.WaitForExit();
+            device = null;
+            App.WaitFor(() => !File.Exists(Port), 5000);
+            // The program drops the link before anything else is sent to the new stand-in
+            App.WaitFor(() => WindowsFormsApplication1.Main.Communication_State != WindowsFormsApplication1.Main.USB_COMMUNICATION_STATE_MACHINE.CONNECTED, 10000);
+        }
+
+        public static string Log
+        {
+            get { return File.Exists(LogFile) ? File.ReadAllText(LogFile) : ""; }
+        }
+
+        /// <summary>Waits until the program has paired with the stand-in.</summary>
+        public static bool Connected(int ms)
+        {
+            return App.WaitFor(() => WindowsFormsApplication1.Main.Communication_State == WindowsFormsApplication1.Main.USB_COMMUNICATION_STATE_MACHINE.CONNECTED
+                && WindowsFormsApplication1.Main.NS_Device_Communication_State == WindowsFormsApplication1.Main.LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED
+                && App.Get<bool>("SEND_ID") && App.Get<string>("NS_Device_Serial_Number") != "", ms);
         }
     }
 }
