@@ -18,6 +18,7 @@ namespace ManagerTests
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         static Main main;
         public static List<string> Messages = new List<string>();
+        public static int DialogsSeen;
         static Queue<Func<Form, bool>> answers = new Queue<Func<Form, bool>>();
         static HashSet<Form> handled = new HashSet<Form>();
         static System.Windows.Forms.Timer dialog_timer;
@@ -36,6 +37,8 @@ namespace ManagerTests
                     dialog_timer.Start();
                     Pump(300);
                 }
+                // the culture the program's constructor sets; NUnit restores its own after each test
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
                 return main;
             }
         }
@@ -155,6 +158,7 @@ namespace ManagerTests
                 if (form == main || !form.Visible || handled.Contains(form) || form.Modal == false)
                     continue;
                 handled.Add(form);
+                DialogsSeen++;
                 if (answers.Count > 0)
                     answers.Dequeue()(form);
                 else if (Field(form, "msgbox_text") != null)

@@ -138,10 +138,9 @@ namespace WindowsFormsApplication1
                                         }
 
                                         float latitude_minute_decimal = Convert.ToSingle(temp_latitude);
-                                        // Southern latitudes are kept as negative degrees. The
-                                        // sign is applied to the scaled result below, not to the
-                                        // minutes.
-                                        if (Buffer[Index_buffer_read][temp_Index_prep + 2] == 'S') latitude_degree = -latitude_degree;
+                                        // The hemisphere is kept apart from the degrees, which may
+                                        // be 0, and applied to the scaled result below.
+                                        bool latitude_south = (Buffer[Index_buffer_read][temp_Index_prep + 2] == 'S');
 
                                         temp_latitude = "";             // erase variable for longitude data
                                         // This skips the closing quote, the hemisphere letter and
@@ -171,10 +170,11 @@ namespace WindowsFormsApplication1
                                         }
                                         float longitude_minute_decimal = Convert.ToSingle(temp_latitude);
 
-                                        if (Buffer[Index_buffer_read][temp_Index_prep + 2] == 'W') longitude_degree = -longitude_degree;
+                                        bool longitude_west = false;
+                                        if (Buffer[Index_buffer_read][temp_Index_prep + 2] == 'W') longitude_west = true;
                                         // Both 'W' and 'O' mark a western longitude, so files
                                         // saved in English or French load the same way.
-                                        if (Buffer[Index_buffer_read][temp_Index_prep + 2] == 'O') longitude_degree = -longitude_degree;      // 'O' means 'West' in french
+                                        if (Buffer[Index_buffer_read][temp_Index_prep + 2] == 'O') longitude_west = true;      // 'O' means 'West' in french
 
                                         // This converts to degrees scaled by 1,000,000. For whole
                                         // minutes, 45°30' gives 30 * 10000 * 100 / 60 = 500000,
@@ -185,18 +185,18 @@ namespace WindowsFormsApplication1
                                         // The minutes part is added to the absolute degrees before
                                         // negating, so 45°30'S gives -45500000 rather than
                                         // -44500000.
-                                        if (latitude_degree < 0)
+                                        if (latitude_south)
                                         {
-                                            Result = Result + (-latitude_degree * 1000000);
+                                            Result = Result + latitude_degree * 1000000;
                                             Result = -Result;
                                         }
                                         else Result = Result + latitude_degree * 1000000;
                                         float Result1 = longitude_minute_decimal * 10000 / 60;     // Transition from subtle unit to decimal unit
                                         Result1 = Result1 + longitude_minute * 10000;          // Same for integer part
                                         Result1 = Result1 * 100 / 60;                 // Same for over multiply factor for decimal accuracy in minutes
-                                        if (longitude_degree < 0)
+                                        if (longitude_west)
                                         {
-                                            Result1 = Result1 + (-longitude_degree * 1000000);
+                                            Result1 = Result1 + longitude_degree * 1000000;
                                             Result1 = -Result1;
                                         }
                                         else Result1 = Result1 + longitude_degree * 1000000;

@@ -163,10 +163,6 @@ namespace WindowsFormsApplication1
                         {
                             distance = distance + Compute_distance(nav.GPS_Points[point_counter], nav.GPS_Points[point_counter - 1]);
                         }
-                        if (distance > 40000)
-                        {
-                            distance = distance + 1;
-                        }
                         // The distance is always accumulated in meters and converted only for
                         // display: 2500 m shows as 2.5 Km or 1.35 Nm. "OFF" matches no case and
                         // appends nothing.
@@ -194,7 +190,9 @@ namespace WindowsFormsApplication1
                     line_count += 1;
                 }
             }
-            textBoxGPS.Lines = textbox_line;
+            // Joined here rather than given to Lines, which under Mono fails on the null tail
+            // entries.
+            textBoxGPS.Text = String.Join(Environment.NewLine, textbox_line);
         }
 
 
@@ -227,9 +225,8 @@ namespace WindowsFormsApplication1
             value_tmp = remainder / 100;
             result += value_tmp + ".";
             remainder = remainder - value_tmp * 100;
-            // The hundredths are appended without zero padding, so 5 hundredths print as ".5''",
-            // the same as 50 hundredths.
-            result += remainder + "''";
+            // The hundredths are zero-padded to two digits, so 5 hundredths print as ".05''".
+            result += remainder.ToString("00") + "''";
             if (value < 0)
             {
                 if (param_user.language == "Francais")
@@ -269,7 +266,7 @@ namespace WindowsFormsApplication1
             value_tmp = remainder / 100;
             result += value_tmp + ".";
             remainder = remainder - value_tmp * 100;
-            result += remainder + "''";
+            result += remainder.ToString("00") + "''";
             if (value < 0)
             {
                 result += "S";

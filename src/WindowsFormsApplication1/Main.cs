@@ -230,13 +230,13 @@ namespace WindowsFormsApplication1
                             sw.WriteLine("NOVASAIL V1.00");
                             // The boat and skipper names are written exactly as typed, one header
                             // line each. The same names go into every file of this export.
-                            sw.WriteLine("-nomBateau=" + wind_Export.textBox1.Text);
-                            sw.WriteLine("-nomSkipper=" + wind_Export.textBox2.Text);
+                            sw.WriteLine("-nomBateau=" + wind_Export.textBox2.Text);
+                            sw.WriteLine("-nomSkipper=" + wind_Export.textBox1.Text);
                             // These two keys are always written with nothing after '='.
                             sw.WriteLine("-typeBateau=" );
                             sw.WriteLine("-posAntenne=" );
 
-                            DateTime date_new = new DateTime();
+                            DateTime date_new = nav.Date_time;
 
                             // The offset sign is inverted: a "+2h00" setting subtracts two hours
                             // and "-3h30" adds three and a half. For example, a recorded 14:00:00
@@ -405,10 +405,10 @@ namespace WindowsFormsApplication1
                                 // byte unchanged. The byte type keeps the running value within 0
                                 // to 255.
                                 byte sum_check = 0;
-                                // XOR of every character from index 1 to the end of the line,
+                                // XOR of every character after the '$' to the end of the line,
                                 // taken as a single byte. The '*' and the two hex digits are
                                 // appended afterwards, so they are not part of the sum.
-                                for (int j = 1; j < string_line.Length; j++)
+                                for (int j = string_line.IndexOf('$') + 1; j < string_line.Length; j++)
                                 {
                                     sum_check ^= (Byte)string_line[j];
                                 }
@@ -514,7 +514,7 @@ namespace WindowsFormsApplication1
 
                         using (StreamWriter sw = new StreamWriter(dialog.SelectedPath + "\\" + nom_fichier))
                         {
-                            DateTime date_new = new DateTime();
+                            DateTime date_new = nav.Date_time;
 
                            // Same offset table as the replay export. Both must list the same zone
                            // texts, or the two files of one outing will disagree on time.
