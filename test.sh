@@ -8,6 +8,11 @@ export DEBIAN_FRONTEND=noninteractive
 apt-get update -qq && apt-get install -y -qq --no-install-recommends mono-devel mono-xbuild \
     libnunit-cil-dev nunit-console xvfb xauth socat gcc libc6-dev cups cups-bsd \
     printer-driver-cups-pdf poppler-utils > /dev/null || exit 1
+# A PDF print queue of CUPS, the default printer, writing its pages where the tests read them
+sed -i 's|^Out .*|Out /var/spool/cups-pdf/tests|' /etc/cups/cups-pdf.conf
+pgrep -x cupsd > /dev/null || cupsd
+for try in 1 2 3 4 5 6 7 8 9 10; do lpstat -r > /dev/null 2>&1 && break; sleep 1; done
+lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E 2> /dev/null && lpadmin -d PDF || exit 1
 xbuild /nologo /v:minimal tests/ManagerTests.csproj > tests/build.log 2>&1 || { cat tests/build.log; exit 1; }
 bash stubs/device.sh --build || exit 1
 export HOME=$(mktemp -d)

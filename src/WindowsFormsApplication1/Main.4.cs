@@ -494,6 +494,34 @@ namespace WindowsFormsApplication1
                 };
                 COMport_poll.Start();
             }
+            // Mono's BindingSource neither makes the row that AddNew adds current nor raises
+            // CurrentItemChanged when the current row is edited: its ListChanged does both there,
+            // and like .NET's it ignores the changes that the handler itself makes.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                bool adding_new = false, changing = false;
+                this.WPBindingSource.AddingNew += delegate { adding_new = true; };
+                this.WPBindingSource.ListChanged += delegate(object list, ListChangedEventArgs change)
+                {
+                    if (change.ListChangedType == ListChangedType.ItemAdded && adding_new)
+                    {
+                        adding_new = false;
+                        this.WPBindingSource.Position = change.NewIndex;
+                    }
+                    if (change.ListChangedType == ListChangedType.ItemChanged && change.NewIndex == this.WPBindingSource.Position && !changing)
+                    {
+                        changing = true;
+                        try
+                        {
+                            WPBindingSource_CurrentItemChanged(list, change);
+                        }
+                        finally
+                        {
+                            changing = false;
+                        }
+                    }
+                };
+            }
             
 
             WindowsFormsApplication1.Main.StateObjClass stateObjcls = new WindowsFormsApplication1.Main.StateObjClass();
@@ -578,11 +606,9 @@ namespace WindowsFormsApplication1
             // early.
             if ((WPBindingSource.Current == null)) { return  ; }
             int i = WPBindingSource.Count;
-            // Renumbers the remaining waypoints from 1 after a delete, which differs from the
-            // 0-based numbering used at startup.
             for (int j = 0; j < i; j++)
             {
-               ( WPBindingSource[j] as Lorvatra.Types.Waypoint).Wp_number =(short)( j + 1);
+               ( WPBindingSource[j] as Lorvatra.Types.Waypoint).Wp_number =(short)( j );
             }
             WindowsFormsApplication1.Main.Previous_WP_Long  = ( WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Longitude;
             WindowsFormsApplication1.Main.Previous_WP_Lat = ( WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Latitude;
@@ -600,7 +626,7 @@ namespace WindowsFormsApplication1
                 WPBindingSource.RemoveCurrent();
                 return;
             }
-            (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_number = (short)wp_count;
+            (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_number = (short)(wp_count - 1);
             WindowsFormsApplication1.Main.Previous_WP_Long = (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Longitude;
             WindowsFormsApplication1.Main.Previous_WP_Lat = (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Latitude;
             if (param_user.language == "Francais")

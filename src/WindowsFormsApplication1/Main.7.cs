@@ -442,7 +442,7 @@ namespace WindowsFormsApplication1
             openFileDialog1.Multiselect = false;
             if (last_filter_index == 0)
                 last_filter_index = 1;
-            else if (last_filter_index > 3)
+            else if (last_filter_index > 4)
                 last_filter_index = 1;
             openFileDialog1.FilterIndex = System.Convert.ToInt32(last_filter_index);
             openFileDialog1.Filter = "Lorvatra waypoint files (*.way)|*.way| GPX interchange file(*.gpx)|*.gpx| Google Earth (*.kml)|*.kml| Adrena (*.wp)|*.wp";
@@ -552,18 +552,17 @@ namespace WindowsFormsApplication1
                                 // the 4-character limit used in the editor.
                                 if (index_val_end_name > 16)
                                     index_val_end_name = 16;
-                                char[] name_val = new char[index_val_end_name];
                                 int off = 0;
-                                // Up to two leading spaces are skipped. The copy length stays the
-                                // same, so with the offset the copy can reach the '<' that
-                                // follows.
+                                // Up to two leading spaces are skipped, and the copy is shortened
+                                // by as many, so it stops before the '<' that follows.
                                 if (channel[index_val_start_name] == ' ')
                                 {
                                     off = 1;
                                     if (channel[index_val_start_name + 1] == ' ')
                                         off = 2;
                                 }
-                                channel.CopyTo(index_val_start_name + off, name_val, 0, index_val_end_name);
+                                char[] name_val = new char[index_val_end_name - off];
+                                channel.CopyTo(index_val_start_name + off, name_val, 0, index_val_end_name - off);
 
                                 Waypoint wp = new Waypoint();
                                 wp.Wp_number = cnt;
@@ -679,10 +678,8 @@ namespace WindowsFormsApplication1
                             string channel;
                             short cnt = 0;
                             // The first line is a header and is not parsed; an empty file loads
-                            // nothing and skips the padding to ten.
+                            // nothing and is padded to ten below.
                             channel = file.ReadLine();      // first line is skipped
-                            if (channel == null)
-                                return;
                             while ((channel = file.ReadLine()) != null)
                             {
                                 int length = 9;

@@ -485,7 +485,6 @@ namespace WindowsFormsApplication1
             // Insert the Degrees
             Degree = Math.Abs(value);                                       // make the value positive
             int degree =  Degree / 1000000;
-            Str += degree + "°";                                                // insert Degrees
 
             // Transform value to mm.mm
             Degree =  Degree - (degree * 1000000);            // substract the degree to the value
@@ -497,23 +496,15 @@ namespace WindowsFormsApplication1
             // Insert the MM.MM
             int mm = Degree / 10000;                                        // resolution of 0.01 minute is 592m
             Degree = Degree - (mm * 10000);
-            int mm_mm = Degree / 10;                                        // resolution of 0.001 minute is 59.2m
-            // Only a last digit of 6 to 9 rounds up. That digit is then dropped by keeping the
-            // first 3 of 4 digits, so 4999 becomes 5000 and prints "500".
-            if ((Degree-(10* mm_mm))> 5)                                    // Rounding up at ***9.5
-            {
-                Degree++;
-            }
-            String number = Degree.ToString();
-            // Left-pad to 4 digits so that 420 keeps its leading zero as "0420" and prints "042".
-            while (number.Length < 4)
-            {
-                number = number.Insert(0, "0");
-            }
-            if (number.Length > 3)
-            {
-                number = number.Remove(3);
-            }
+            // The ten-thousandths are rounded to thousandths (resolution of 0.001 minute is
+            // 59.2m), half up: 4995 prints "500", and 9999 carries into the minutes, as 60
+            // minutes carry into the degrees.
+            Degree = (Degree + 5) / 10;
+            if (Degree == 1000) { Degree = 0; mm++; }
+            if (mm == 60) { mm = 0; degree++; }
+            Str += degree + "°";                                                // insert Degrees
+            // Left-pad to 3 digits so that 42 keeps its leading zero as "042".
+            String number = Degree.ToString("000");
 
             // Whole minutes are not padded, so 5 minutes prints as "5.".
             Str += mm + ".";                                                    // insert MM
@@ -558,7 +549,6 @@ namespace WindowsFormsApplication1
             // Insert the Degrees
             Degree = Math.Abs(value);                                           // make the value positive
             int degree = Degree / 1000000;
-            Str += degree + "°";                                                // insert Degrees
 
             // Transform value to mm.mm
             Degree = Degree - (degree * 1000000);            // substract the degree to the value
@@ -567,20 +557,11 @@ namespace WindowsFormsApplication1
             // Insert the MM.MM
             int mm = Degree / 10000;                                        // resolution of 0.01 minute is 592m
             Degree = Degree - (mm * 10000);
-            int mm_mm = Degree / 10;                                        // resolution of 0.001 minute is 59.2m
-            if ((Degree - (10 * mm_mm)) > 5)                                    // Rounding up at ***9.5
-            {
-                Degree++;
-            }
-            string number = Degree.ToString();
-            while (number.Length < 4)
-            {
-                number = number.Insert(0, "0");
-            }
-            if (number.Length > 3)
-            {
-                number = number.Remove(3);
-            }
+            Degree = (Degree + 5) / 10;                                     // resolution of 0.001 minute is 59.2m
+            if (Degree == 1000) { Degree = 0; mm++; }
+            if (mm == 60) { mm = 0; degree++; }
+            Str += degree + "°";                                                // insert Degrees
+            string number = Degree.ToString("000");
 
             Str += mm + ".";                                                    // insert MM
             Str += number + "'";
