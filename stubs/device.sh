@@ -12,4 +12,6 @@ mkdir -p "$here/bin"
 [ "$here/bin/DeviceStandIn.exe" -nt "$here/DeviceStandIn.cs" ] || mcs -nologo -out:"$here/bin/DeviceStandIn.exe" "$here/DeviceStandIn.cs"
 [ "$here/bin/ptyserial.so" -nt "$here/ptyserial.c" ] || gcc -shared -fPIC -o "$here/bin/ptyserial.so" "$here/ptyserial.c" -ldl
 [ "$port" != "--build" ] || exit 0
+# socat replaces what stands at the link's name: never a real device
+[ ! -e "$port" ] || [ -L "$port" ] || { echo "$port exists and is not a link" >&2; exit 1; }
 exec socat PTY,link="$port",raw,echo=0 EXEC:"mono $here/bin/DeviceStandIn.exe${*:+ $*}"
