@@ -476,6 +476,9 @@ namespace WindowsFormsApplication1
             Main.NSCOMport.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(NScomport_DataReceived);
             // Mono's SerialPort never raises DataReceived: there a timer of the UI loop hands the
             // waiting bytes to the same handler, also inside the waits' DoEvents loops.
+            // Mono's BindingSource neither makes the row that AddNew adds current nor raises
+            // CurrentItemChanged when the current row is edited: its ListChanged does both there,
+            // and like .NET's it ignores the changes that the handler itself makes.
             if (Type.GetType("Mono.Runtime") != null)
             {
                 System.Windows.Forms.Timer COMport_poll = new System.Windows.Forms.Timer(this.components);
@@ -493,12 +496,7 @@ namespace WindowsFormsApplication1
                     }
                 };
                 COMport_poll.Start();
-            }
-            // Mono's BindingSource neither makes the row that AddNew adds current nor raises
-            // CurrentItemChanged when the current row is edited: its ListChanged does both there,
-            // and like .NET's it ignores the changes that the handler itself makes.
-            if (Type.GetType("Mono.Runtime") != null)
-            {
+
                 bool adding_new = false, changing = false;
                 this.WPBindingSource.AddingNew += delegate { adding_new = true; };
                 this.WPBindingSource.ListChanged += delegate(object list, ListChangedEventArgs change)
