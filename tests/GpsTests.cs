@@ -94,6 +94,16 @@ namespace ManagerTests
         }
 
         [Test]
+        public void An_outing_of_one_point_opens_with_the_others()
+        {
+            Open(Write("one.gps", "*********          Navigation  1   --   Sunday  12/05/2019          *********\n" +
+                "10:00:00   0°7'39.92''S  0°7'39.92''W   Alt:12 Meters   Track:45°     Speed:6.3 Kts          Dist:0 Nm\n\n\n" + Outings));
+            Assert.AreEqual(0, App.Messages.Count);
+            Assert.AreEqual(3, Navigations.Count);
+            Assert.AreEqual(1, Navigations[0].GPS_Points.Length);
+        }
+
+        [Test]
         public void Saved_file_opens_again_to_the_same_points()
         {
             List<Navigation> opened = new List<Navigation>(Navigations);

@@ -130,11 +130,11 @@ namespace ManagerTests
         }
 
         [Test]
-        public void Kml_file_opens_into_ten_rows()
+        public void Kml_file_opens_into_ten_rows_with_or_without_altitudes()
         {
             string kml = "<kml><Folder>\n";
             for (int i = 0; i < 12; i++)
-                kml += "<Placemark>\n<name>K" + i + "</name>\n<Point>\n<coordinates>2.5,-45.5,0</coordinates>\n</Point>\n</Placemark>\n";
+                kml += "<Placemark>\n<name>K" + i + "</name>\n<Point>\n<coordinates>2.5,-45.5" + (i == 9 ? "" : ",0") + "</coordinates>\n</Point>\n</Placemark>\n";
             Open(Write("twelve.kml", kml + "</Folder></kml>\n"), 3);
             Assert.AreEqual(10, Source.Count);
             Assert.AreEqual("9 K9 S45°30.000' E2°30.000'\n", Rows().Substring(Rows().LastIndexOf('\n', Rows().Length - 2) + 1));

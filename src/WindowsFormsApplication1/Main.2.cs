@@ -95,13 +95,16 @@ namespace WindowsFormsApplication1
                                     // Sampling time is the seconds gap between the first two point
                                     // lines. It assumes the gap is under one minute. For 10:00:58
                                     // then 10:01:02 the minutes differ, so the result is (60 - 58)
-                                    // + 2 = 4.
-                                    int start_min = (Buffer[Index_buffer_read + 2][3] - '0') * 10 + (Buffer[Index_buffer_read + 2][4] - '0');
-                                    int stop_sec = (Buffer[Index_buffer_read + 2][6] - '0') * 10; stop_sec += Buffer[Index_buffer_read + 2][7] - '0';
-                                    if (start_min == date_nav_min)
-                                        (member as Navigation).Sampling_time = (byte)(stop_sec - date_nav_sec);
-                                    else
-                                        (member as Navigation).Sampling_time = (byte)((60 - date_nav_sec) + stop_sec);
+                                    // + 2 = 4. A navigation of one point keeps 0.
+                                    if (Buffer[Index_buffer_read + 2] != "")
+                                    {
+                                        int start_min = (Buffer[Index_buffer_read + 2][3] - '0') * 10 + (Buffer[Index_buffer_read + 2][4] - '0');
+                                        int stop_sec = (Buffer[Index_buffer_read + 2][6] - '0') * 10; stop_sec += Buffer[Index_buffer_read + 2][7] - '0';
+                                        if (start_min == date_nav_min)
+                                            (member as Navigation).Sampling_time = (byte)(stop_sec - date_nav_sec);
+                                        else
+                                            (member as Navigation).Sampling_time = (byte)((60 - date_nav_sec) + stop_sec);
+                                    }
                                     Index_buffer_read++;
 
                                     while (Buffer[Index_buffer_read] != "")

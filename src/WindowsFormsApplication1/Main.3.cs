@@ -46,7 +46,7 @@ namespace WindowsFormsApplication1
                     NSCOMport.BaudRate = 57600;
                     timer250ms_active = false;
 
-                    pictureBoxdeviceID.Image = (Image)Resources.NS_START_Pro;
+                    this.Invoke((MethodInvoker)delegate { pictureBoxdeviceID.Image = (Image)Resources.NS_START_Pro; });
                     Set_Picture_Box("true");
                     return;
                 }
@@ -58,11 +58,11 @@ namespace WindowsFormsApplication1
             int header;
             // A nonzero count means the previous chunk ended partway through a radio frame. The
             // new bytes are accepted only if, together with the saved count (which holds the 2
-            // length bytes) and the E6 header, they add up exactly to the declared message
-            // length. Otherwise the partial frame is dropped and the input buffer is cleared.
+            // length bytes) and the E6 header, they do not go past the declared message length.
+            // Otherwise the partial frame is dropped and the input buffer is cleared.
             if (previous_num_data_COMport != 0)
             {
-                if (previous_num_data_COMport + NSCOMport.BytesToRead + 1 == previous_num_data_message)
+                if (previous_num_data_COMport + NSCOMport.BytesToRead + 1 <= previous_num_data_message)
                 {
                     // A continuation chunk has no header byte of its own, so the header saved from
                     // the first chunk is reused.
@@ -97,12 +97,18 @@ namespace WindowsFormsApplication1
                     string firmware = NSCOMport_ReadExisting();
                     Dongle_Firmware_version = "Version ";
                     // The reply is read as three ASCII digits; a leading '0' is dropped, so "012"
-                    // gives "Version 1.2" and "123" gives "Version 12.3". If fewer than three
-                    // characters have arrived, the indexing throws.
-                    if (firmware[0] == '0')
-                        Dongle_Firmware_version += firmware[1].ToString() + "." + firmware[2].ToString();
-                    else
-                        Dongle_Firmware_version += firmware[0].ToString() + firmware[1].ToString() + "." + firmware[2].ToString();
+                    // gives "Version 1.2" and "123" gives "Version 12.3". A short or null reply
+                    // is ignored, leaving only "Version ".
+                    try
+                    {
+                        if (firmware[0] == '0')
+                            Dongle_Firmware_version += firmware[1].ToString() + "." + firmware[2].ToString();
+                        else
+                            Dongle_Firmware_version += firmware[0].ToString() + firmware[1].ToString() + "." + firmware[2].ToString();
+                    }
+                    catch (Exception ex)
+                    {
+                    }
                     // The bootloader version is requested only after the firmware version reply,
                     // so the two replies arrive one after the other.
                     Get_Dongle_BL_version();
@@ -143,7 +149,7 @@ namespace WindowsFormsApplication1
                     PAIRING_REQUEST_REPLIED = true;
                     NS_Device_Communication_State = Main.LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED;
                     timer250ms_active = false;
-                    pictureBoxdeviceID.Image = (Image)Resources.NS_START_Pro;
+                    this.Invoke((MethodInvoker)delegate { pictureBoxdeviceID.Image = (Image)Resources.NS_START_Pro; });
                     Set_Picture_Box("true");
                     int bytesToRead = NSCOMport.BytesToRead;
                     int offset = 0;
@@ -170,8 +176,9 @@ namespace WindowsFormsApplication1
                     {
                         // The first two bytes give the frame length, low byte first. A first chunk
                         // of N bytes is complete when that length equals N + 1; otherwise the
-                        // counts are saved and the handler waits for more.
+                        // counts and the header are saved and the handler waits for more.
                         int message_length = (RX_buffer[1] << 8) + RX_buffer[0];
+                        previous_header_received = header;
                         previous_num_data_COMport = bytesToRead;
                         previous_num_data_message = message_length;
                         if (message_length != bytesToRead + 1)
@@ -180,6 +187,12 @@ namespace WindowsFormsApplication1
                     }
                     else if (previous_num_data_message != previous_num_data_COMport + bytesToRead + 1)
                     {
+                        // A chunk short of the end is kept and the handler waits for the rest.
+                        if (previous_num_data_message > previous_num_data_COMport + bytesToRead + 1)
+                        {
+                            previous_num_data_COMport += bytesToRead;
+                            return;
+                        }
                         previous_num_data_COMport = 0;
                         previous_num_data_message = 0;
                         NSCOMport_DiscardInBuffer();
@@ -304,6 +317,12 @@ namespace WindowsFormsApplication1
 
     	private void Set_RSSI_Picture(int offset)
   		{
+    	    // Called from the serial thread, the picture is set on the UI thread.
+    	    if (pictureBoxRFsignal.InvokeRequired)
+    	    {
+    	        this.Invoke(new Action<int>(Set_RSSI_Picture), new object[] { offset });
+    	        return;
+    	    }
     	    try
     	    {
     	        // An index outside RX_buffer leaves RSSI_Level and the picture unchanged.
@@ -489,10 +508,9 @@ namespace WindowsFormsApplication1
     	            }
     	            NSCOMport_DiscardInBuffer();
     	            NSCOMport_DiscardOutBuffer();
-    	            // The send is repeated until the port write succeeds, with no limit, so a port
-    	            // that keeps failing blocks here.
-    	            while (!Main.COM_Port_Send(request, length))
-    	                ;
+    	            // A failed port write counts as an attempt: no reply comes and the wait runs
+    	            // out.
+    	            Main.COM_Port_Send(request, length);
     	        }
     	        while (!Main.Wait_For_COM_PORT_RX_READ_MEMORY_ADRESS_FROM(time));
     	        if (gave_up)

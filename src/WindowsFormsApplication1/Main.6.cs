@@ -19,11 +19,11 @@ namespace WindowsFormsApplication1
 
 
 
-            // While a progress bar is showing, every tab change is forced back to the tab that
-            // owns it, so the user cannot leave during a GPS or flash operation; the flash check
+            // While a progress bar is showing, every tab change is cancelled and the tab that owns
+            // it stays, so the user cannot leave during a GPS or flash operation; the flash check
             // runs second and wins if both are visible.
-            if (progressBarGPS.Visible == true) { tabControl.SelectedIndex = 1; }
-            if (progressBarFlash.Visible == true) { tabControl.SelectedIndex = 3; }
+            if (progressBarGPS.Visible == true) { tabControl.SelectedIndex = 1; e.Cancel = true; }
+            if (progressBarFlash.Visible == true) { tabControl.SelectedIndex = 3; e.Cancel = true; }
         }
 
 

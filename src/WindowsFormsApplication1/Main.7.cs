@@ -228,9 +228,9 @@ namespace WindowsFormsApplication1
                                 {
                                     NS_Device_Communication_State = LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.NOT_CONNECTED;
 
-                                    // The image is assigned directly here, unlike the Set_*
-                                    // helpers used elsewhere in this method.
-                                    pictureBoxRFsignal.Image = WindowsFormsApplication.Properties.Resources.RF_0_bar;
+                                    // The image is set on the UI thread, as the Set_* helpers
+                                    // used elsewhere in this method do.
+                                    this.Invoke((MethodInvoker)delegate { pictureBoxRFsignal.Image = WindowsFormsApplication.Properties.Resources.RF_0_bar; });
 
                                     SEND_ID = false;
                                     //  call cross thread
@@ -290,8 +290,8 @@ namespace WindowsFormsApplication1
             printDialogwp.AllowSomePages = true;
             printDialogwp.ShowHelp = true;
             printDialogwp.Document = wpprint;
-            // A new handler is added on every print, so after n prints the page is drawn n times
-            // over.
+            // The handler of an earlier print is removed first, so the page is drawn once.
+            this.wpprint.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(document_wp);
             this.wpprint.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(document_wp);
             
             if (printDialogwp.ShowDialog() == DialogResult.OK)
@@ -314,6 +314,7 @@ namespace WindowsFormsApplication1
             }
             System.Drawing.Font printFont = new System.Drawing.Font("Microsoft Sans Serif", 12, System.Drawing.FontStyle.Regular);
             e.Graphics.DrawString(chn, printFont, System.Drawing.Brushes.Black, 10, 10);
+            printFont.Dispose();
         }
 
         /// <summary>
@@ -629,8 +630,8 @@ namespace WindowsFormsApplication1
                                 channel.CopyTo(index_val_start_name, name_val, 0, index_val_end_name);
 
                                 // The offset 13 skips "<coordinates>". Longitude runs to the first
-                                // comma and latitude to the next, so an entry without an altitude
-                                // field fails or reads too far.
+                                // comma and latitude to the next comma or, without an altitude
+                                // field, to the closing tag.
                                 int index_val_start_long = 13 + channel.IndexOf("<coordinates>", index_start);
                                 if (index_val_start_long >= index_end)
                                     break;
@@ -641,7 +642,7 @@ namespace WindowsFormsApplication1
                                 int index_val_start_lat = channel.IndexOf(",", index_val_start_long) + 1;
                                 if (index_val_start_lat >= index_end)
                                     break;
-                                int index_val_end_lat = channel.IndexOf(",", index_val_start_lat) - index_val_start_lat;
+                                int index_val_end_lat = channel.IndexOfAny(new char[] { ',', '<' }, index_val_start_lat) - index_val_start_lat;
                                 char[] lat_val = new char[index_val_end_lat];
                                 channel.CopyTo(index_val_start_lat, lat_val, 0, index_val_end_lat);
 
@@ -769,6 +770,8 @@ namespace WindowsFormsApplication1
                 }
                 catch (Exception ex)
                 {
+                    if (myStream != null)
+                        myStream.Close();
                     MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
                 }
             }
@@ -791,10 +794,10 @@ namespace WindowsFormsApplication1
                 (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ô', 'o');
                 (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ù', 'u');
                 (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ò', 'o');
-                (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ò', 'o');
-                (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ò', 'o');
+                (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('à', 'a');
+                (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ê', 'e');
                 (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ú', 'u');
-                (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ù', 'u');
+                (WPBindingSource.Current as Waypoint).Wp_Name = (WPBindingSource.Current as Waypoint).Wp_Name.Replace('ç', 'c');
 
                 if ((WPBindingSource.Current as Waypoint).Wp_Latitude == null)
                     (WPBindingSource.Current as Waypoint).Wp_Latitude = "N00°00.000'";

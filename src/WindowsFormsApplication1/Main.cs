@@ -391,10 +391,11 @@ namespace WindowsFormsApplication1
                             }
 
                             string string_line;
-                            // This loop reads every slot up to Length and has no null test, so
-                            // every entry of GPS_Points must be set before this export runs.
+                            // As in the map-viewer export, the first null slot ends the track.
                             for (int i = 0; i < nav.GPS_Points.Length; i++)
                             {
+                                if (nav.GPS_Points[i] == null)
+                                    break;
                                 // The prefix is the time in seconds since the start of the track.
                                 // Row i gets 1 + i * Sampling_time, so with Sampling_time 2 the
                                 // rows start "1.00", "3.00", "5.00". The fields give latitude
@@ -669,6 +670,8 @@ namespace WindowsFormsApplication1
                             string string_line;
                             for (int i = 0; i < nav.GPS_Points.Length; i++)
                             {
+                                if (nav.GPS_Points[i] == null)
+                                    break;
                                 // Same sentence as the replay export, but without the
                                 // relative-time prefix. The line therefore starts with '$', which
                                 // is why the checksum loop below starts at index 1.
@@ -810,6 +813,8 @@ namespace WindowsFormsApplication1
                             double lon_max = -180.0;
                             for (int i = 0; i < nav.GPS_Points.Length; i++)
                             {
+                                if (nav.GPS_Points[i] == null)
+                                    break;
                                 double point_value = (nav.GPS_Points[i].longitude / 1000000.0);
                                 if(point_value < lon_min)
                                     lon_min = point_value;
@@ -988,8 +993,10 @@ namespace WindowsFormsApplication1
                             /*COORDINATE VALUE*/
                             for (int i = 0; i < nav.GPS_Points.Length; i++)
                             {
-                                // Every slot is read without a null test. Number-to-text
+                                // The first null slot ends the track. Number-to-text
                                 // conversion in these lines follows the current thread culture.
+                                if (nav.GPS_Points[i] == null)
+                                    break;
                                 sw.WriteLine("<trkpt lat=\"" + (nav.GPS_Points[i].latitude / 1000000.0) + "\" lon=\"" + (nav.GPS_Points[i].longitude / 1000000.0) + "\">");
                                 sw.WriteLine(" <ele>" + (double)nav.GPS_Points[i].altitude + "</ele>");
                                 // Same padding as the creation time, applied to the shifted point
