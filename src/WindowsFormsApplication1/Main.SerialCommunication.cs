@@ -25,7 +25,7 @@ namespace WindowsFormsApplication1
     	/// </summary>
     	private void NScomport_DataReceived(object sender,SerialDataReceivedEventArgs e)
   		{
-            if (Communication_State != Main.USB_COMMUNICATION_STATE_MACHINE.CONNECTED)
+            if (Communication_State != USB_COMMUNICATION_STATE_MACHINE.CONNECTED)
             {
                 // Only an exact match with this handshake string counts as a dongle; any other
                 // text marks the port as not connected and closes it unless it was already open
@@ -34,9 +34,9 @@ namespace WindowsFormsApplication1
                 {
                     // Re-checked because DataReceived can fire again on another thread before the
                     // state change below is seen.
-                    if (Communication_State == Main.USB_COMMUNICATION_STATE_MACHINE.CONNECTED)
+                    if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED)
                         return;
-                    Communication_State = Main.USB_COMMUNICATION_STATE_MACHINE.CONNECTED;
+                    Communication_State = USB_COMMUNICATION_STATE_MACHINE.CONNECTED;
                     if (param_user.language == "Francais")
                         Set_Text_labelUSB_connectivity("Connecté");
                     else
@@ -46,11 +46,11 @@ namespace WindowsFormsApplication1
                     NSCOMport.BaudRate = 57600;
                     timer250ms_active = false;
 
-                    this.Invoke((MethodInvoker)delegate { pictureBoxdeviceID.Image = (Image)Resources.NS_START_Pro; });
+                    this.Invoke((MethodInvoker)delegate { pictureBoxdeviceID.Image = Resources.NS_START_Pro; });
                     Set_Picture_Box("true");
                     return;
                 }
-                Communication_State = Main.USB_COMMUNICATION_STATE_MACHINE.NOT_CONNECTED;
+                Communication_State = USB_COMMUNICATION_STATE_MACHINE.NOT_CONNECTED;
                 if (!PORT_ALREADY_OPEN)
                     NSCOMport.Close();
                 return;
@@ -129,7 +129,7 @@ namespace WindowsFormsApplication1
                     for (int index = 0; index < count; ++index)
                         discarded[index] = NSCOMport.ReadByte();
                     break;
-                case 156:
+                case GET_SOFT_DONGLE_BOOT_LOADER_VERSION:
                     string boot_loader = NSCOMport_ReadExisting();
                     Dongle_BL_version = "Version ";
                     // A short or null bootloader reply is ignored, leaving only "Version ".
@@ -147,9 +147,9 @@ namespace WindowsFormsApplication1
                 case 230:
                     // Any radio frame counts as proof that the device is paired and in range.
                     PAIRING_REQUEST_REPLIED = true;
-                    NS_Device_Communication_State = Main.LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED;
+                    NS_Device_Communication_State = LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED;
                     timer250ms_active = false;
-                    this.Invoke((MethodInvoker)delegate { pictureBoxdeviceID.Image = (Image)Resources.NS_START_Pro; });
+                    this.Invoke((MethodInvoker)delegate { pictureBoxdeviceID.Image = Resources.NS_START_Pro; });
                     Set_Picture_Box("true");
                     int bytesToRead = NSCOMport.BytesToRead;
                     int offset = 0;
@@ -213,13 +213,13 @@ namespace WindowsFormsApplication1
                         case 165:
                             COM_Port_Received_NS360RC_PAGE_ERASE_RQ = true;
                             break;
-                        case 205:
+                        case READ_MEMORY_ADRESS_FROM:
                             COM_Port_Received_READ_MEMORY_ADRESS_FROM = true;
                             break;
                         case 183:
                             COM_Port_Received_WRITE_MEMORY_ADRESS_FROM = true;
                             break;
-                        case 133:
+                        case NS_GET_ID:
                             SEND_ID = true;
                             NS_Device_Boot_Loader_ID = "";
                             // Bytes 3 to 18 hold the 16-character bootloader ID and bytes 19 to 34
@@ -252,7 +252,7 @@ namespace WindowsFormsApplication1
                             // handled, so the two requests never overlap.
                             Send_Tx_FIFO_NS360RC_GetSerialNumber_Rq();
                             break;
-                        case 178:
+                        case NS360RC_GET_SERIAL_NUMBER_RQ:
                             NS_Device_Serial_Number = "";
                             // Bytes 3 to 14 become 24 upper-case hex digits; for example 0x3A
                             // gives "3A".
@@ -272,7 +272,7 @@ namespace WindowsFormsApplication1
                             break;
                         case 35:
                             break;
-                        case 77:
+                        case NS360RC_ERASE_FIRMWARE_UPDATE_FLAG_RQ:
                             break;
                         case 228:
                             break;
@@ -326,7 +326,7 @@ namespace WindowsFormsApplication1
     	    try
     	    {
     	        // An index outside RX_buffer leaves RSSI_Level and the picture unchanged.
-    	        RSSI_Level = (int)RX_buffer[offset];
+    	        RSSI_Level = RX_buffer[offset];
     	    }
     	    catch (IndexOutOfRangeException ex)
     	    {
@@ -338,17 +338,17 @@ namespace WindowsFormsApplication1
     	    // Signal bars: more than 35 gives 5; 11 to 35 gives 4; 6 to 10 gives 3; -17 to 5 gives
     	    // 2; -44 to -18 gives 1; -45 and below gives 0.
     	    if (RSSI_Level > 35)
-    	        pictureBoxRFsignal.Image = (Image)Resources.RF_5_bars;
+    	        pictureBoxRFsignal.Image = Resources.RF_5_bars;
     	    else if (RSSI_Level > 10)
-    	        pictureBoxRFsignal.Image = (Image)Resources.RF_4_bars;
+    	        pictureBoxRFsignal.Image = Resources.RF_4_bars;
     	    else if (RSSI_Level > 5)
-    	        pictureBoxRFsignal.Image = (Image)Resources.RF_3_bars;
+    	        pictureBoxRFsignal.Image = Resources.RF_3_bars;
     	    else if (RSSI_Level > -18)
-    	        pictureBoxRFsignal.Image = (Image)Resources.RF_2_bars;
+    	        pictureBoxRFsignal.Image = Resources.RF_2_bars;
     	    else if (RSSI_Level > -45)
-    	        pictureBoxRFsignal.Image = (Image)Resources.RF_1_bar;
+    	        pictureBoxRFsignal.Image = Resources.RF_1_bar;
     	    else
-    	        pictureBoxRFsignal.Image = (Image) Resources.RF_0_bar;
+    	        pictureBoxRFsignal.Image = Resources.RF_0_bar;
   		}
 
     	private void Send_Tx_FIFO_NS360RC_GetSerialNumber_Rq()
@@ -357,12 +357,12 @@ namespace WindowsFormsApplication1
     	    int reserved = 0;
     	    // Frame layout: a 5-byte wrapper holding the total length, then a radio packet made of
     	    // a length byte, the device address, the command, and a 2-byte CRC.
-    	    byte[] buffer = new byte[14] {0x26, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, 0xf2, 0, 6, 0x7f, 4, Main.CC2500_NS360RC_DEVICE_ADDRESS, NS360RC_GET_SERIAL_NUMBER_RQ, 0, 0};
-    	    ushort crc = ushort.MaxValue;
+    	    byte[] buffer = new byte[14] {0x26, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 6, 0x7f, 4, CC2500_NS360RC_DEVICE_ADDRESS, NS360RC_GET_SERIAL_NUMBER_RQ, 0, 0};
+    	    ushort crc = 0xFFFF;
     	    // The CRC covers bytes 9 to 11 (packet length, address and command) and is appended
     	    // high byte first.
     	    for (int index = 9; index <= 11; ++index)
-    	        crc = Main.culCalcCRC(buffer[index], crc);
+    	        crc = culCalcCRC(buffer[index], crc);
     	    buffer[12] = (byte) (crc >> 8);
     	    buffer[13] = (byte) crc;
     	    COM_Port_Send(buffer, length);
@@ -373,22 +373,22 @@ namespace WindowsFormsApplication1
   		    // A short write timeout makes the pairing write fail quickly, not block, when the
   		    // dongle is absent.
   		    NSCOMport.WriteTimeout = 100;
-  		    COM_Port_Send(new byte[2] {(byte) 78, (byte) 83}, 2);
+  		    COM_Port_Send(new byte[2] {78, 83}, 2);
   		}
 
         private void Get_Dongle_BL_version()
         {
-            COM_Port_Send(new byte[1] { (byte)GET_SOFT_DONGLE_BOOT_LOADER_VERSION }, 1);
+            COM_Port_Send(new byte[1] { GET_SOFT_DONGLE_BOOT_LOADER_VERSION }, 1);
         }
 
     	private void Send_Tx_FIFO_NS360RC_Pairing_Rq()
   		{
     	    int length = 14;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[14] {38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, 242, 0, 6, 127, 4, Main.CC2500_NS360RC_DEVICE_ADDRESS, 35, 0, 0};
-    	    ushort crc = ushort.MaxValue;
+    	    byte[] buffer = new byte[14] {38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 6, 127, 4, CC2500_NS360RC_DEVICE_ADDRESS, 35, 0, 0};
+    	    ushort crc = 0xFFFF;
     	    for (int index = 9; index <= 11; ++index)
-    	        crc = Main.culCalcCRC(buffer[index], crc);
+    	        crc = culCalcCRC(buffer[index], crc);
     	    buffer[12] = (byte) (crc >> 8);
     	    buffer[13] = (byte) crc;
     	    COM_Port_Send(buffer, length);
@@ -398,10 +398,10 @@ namespace WindowsFormsApplication1
   		{
     	    int length = 14;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[14] {38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, 242, 0, 6, 127, 4, Main.CC2500_NS360RC_DEVICE_ADDRESS, NS_GET_ID, 0, 0};
-    	    ushort crc = ushort.MaxValue;
+    	    byte[] buffer = new byte[14] {38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 6, 127, 4, CC2500_NS360RC_DEVICE_ADDRESS, NS_GET_ID, 0, 0};
+    	    ushort crc = 0xFFFF;
     	    for (int index = 9; index <= 11; ++index)
-    	        crc = Main.culCalcCRC(buffer[index], crc);
+    	        crc = culCalcCRC(buffer[index], crc);
     	    buffer[12] = (byte) (crc >> 8);
     	    buffer[13] = (byte) crc;
             COM_Port_Send(buffer, length);
@@ -411,16 +411,16 @@ namespace WindowsFormsApplication1
   		{
     	    int length = 18;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[18] {38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, 242, 0, 10, 127, 6, Main.CC2500_NS360RC_DEVICE_ADDRESS, 165, 0, 0, 0, 0, 0, 0};
+    	    byte[] buffer = new byte[18] {38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 10, 127, 6, CC2500_NS360RC_DEVICE_ADDRESS, 165, 0, 0, 0, 0, 0, 0};
     	    // The start and end pages are each sent as two bytes, high byte first; the CRC then
     	    // covers bytes 9 to 15.
     	    buffer[12] = (byte) (page_num_start >> 8);
     	    buffer[13] = (byte) page_num_start;
     	    buffer[14] = (byte) (page_num_end >> 8);
     	    buffer[15] = (byte) page_num_end;
-    	    ushort crc = ushort.MaxValue;
+    	    ushort crc = 0xFFFF;
     	    for (int index = 9; index <= 15; ++index)
-    	        crc = Main.culCalcCRC(buffer[index], crc);
+    	        crc = culCalcCRC(buffer[index], crc);
     	    buffer[16] = (byte) (crc >> 8);
     	    buffer[17] = (byte) crc;
     	    COM_Port_Send(buffer, length);
@@ -431,23 +431,23 @@ namespace WindowsFormsApplication1
     	    // The fixed 4200-byte buffer limits num_data to 4181, since the 17-byte header plus
     	    // the data plus the 2-byte CRC must fit.
     	    byte[] buffer = new byte[4200];
-    	    buffer[0] = (byte) 38;
-    	    buffer[1] = (byte) 0;
-    	    buffer[2] = (byte) 11;
-    	    buffer[3] = (byte) 0;
-    	    buffer[4] = (byte) 0;
-    	    buffer[5] = (byte) 0;
+    	    buffer[0] = 38;
+    	    buffer[1] = 0;
+    	    buffer[2] = 11;
+    	    buffer[3] = 0;
+    	    buffer[4] = 0;
+    	    buffer[5] = 0;
     	    // Bytes 6 and 7 carry num_data + 11 as a 16-bit value. When the radio packet length
     	    // num_data + 9 goes past 256, byte 9 holds the device address in place of that length.
     	    buffer[6] = (byte) ((num_data + 11) / 256);
     	    buffer[7] = (byte) ((num_data + 11)%256);
-    	    buffer[8] = (byte) 127;
+    	    buffer[8] = 127;
     	    if (num_data + 9 > 256)
-    	        buffer[9] = Main.CC2500_NS360RC_DEVICE_ADDRESS;
+    	        buffer[9] = CC2500_NS360RC_DEVICE_ADDRESS;
     	    else
     	        buffer[9] = (byte) ((num_data + 9)%256);
-    	    buffer[10] = Main.CC2500_NS360RC_DEVICE_ADDRESS;
-    	    buffer[11] = (byte) 183;
+    	    buffer[10] = CC2500_NS360RC_DEVICE_ADDRESS;
+    	    buffer[11] = 183;
     	    buffer[12] = (byte) (adress >> 16);
     	    buffer[13] = (byte) (adress >> 8);
     	    buffer[14] = (byte) adress;
@@ -459,15 +459,15 @@ namespace WindowsFormsApplication1
     	    // this write.
     	    NSCOMport_DiscardInBuffer();
     	    NSCOMport_DiscardOutBuffer();
-    	    ushort crc = ushort.MaxValue;
+    	    ushort crc = 0xFFFF;
     	    for (int index = 9; index <= 16; ++index)
-    	        crc = Main.culCalcCRC(buffer[index], crc);
+    	        crc = culCalcCRC(buffer[index], crc);
     	    // The CRC runs over the header (bytes 9 to 16) and then the data, in that order,
     	    // matching the byte order on the wire.
     	    for (int index = 17; index < 17 + num_data; ++index)
     	        buffer[index] = temp[index - 17];
     	    for (int index = 0; index < num_data; ++index)
-    	        crc = Main.culCalcCRC(temp[index], crc);
+    	        crc = culCalcCRC(temp[index], crc);
     	    buffer[17 + num_data] = (byte) (crc >> 8);
     	    buffer[17 + num_data + 1] = (byte) crc;
     	    COM_Port_Send(buffer, 17 + num_data + 2);
@@ -479,29 +479,29 @@ namespace WindowsFormsApplication1
     	    int length = 19;
     	    int reserved = 0;
     	    NSCOMport_DiscardOutBuffer();
-    	    byte[] request = new byte[19] {38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, 242, 0, 11, 127, 9, Main.CC2500_NS360RC_DEVICE_ADDRESS, 205, 0, 0, 0, 0, 0, 0, 0};
+    	    byte[] request = new byte[19] {38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 11, 127, 9, CC2500_NS360RC_DEVICE_ADDRESS, READ_MEMORY_ADRESS_FROM, 0, 0, 0, 0, 0, 0, 0};
     	    request[12] = (byte) (adress >> 16);
     	    request[13] = (byte) (adress >> 8);
     	    request[14] = (byte) adress;
     	    request[15] = (byte) (number_data_to_read / 256);
     	    request[16] = (byte) (number_data_to_read % 256);
-    	    ushort crc = ushort.MaxValue;
+    	    ushort crc = 0xFFFF;
     	    for (int index = 9; index <= 16; ++index)
-    	        crc = Main.culCalcCRC(request[index], crc);
+    	        crc = culCalcCRC(request[index], crc);
     	    request[17] = (byte) (crc >> 8);
     	    request[18] = (byte) crc;
     	    // The flag is cleared before the first send so that a reply left over from an earlier
     	    // request cannot satisfy the wait.
-    	    Main.COM_Port_Received_READ_MEMORY_ADRESS_FROM = false;
+    	    COM_Port_Received_READ_MEMORY_ADRESS_FROM = false;
     	    bool gave_up = false;
     	    while (true)
     	    {
     	        // Each pass gives 20 attempts. When they run out, Check_Retry_Counter shows an
     	        // error and the partly filled data array is returned.
-    	        Main.Rx_Retry = (byte) 20;
+    	        Rx_Retry = 20;
     	        do
     	        {
-    	            if (Main.Check_Retry_Counter())
+    	            if (Check_Retry_Counter())
     	            {
     	                gave_up = true;
     	                break;
@@ -510,28 +510,28 @@ namespace WindowsFormsApplication1
     	            NSCOMport_DiscardOutBuffer();
     	            // A failed port write counts as an attempt: no reply comes and the wait runs
     	            // out.
-    	            Main.COM_Port_Send(request, length);
+    	            COM_Port_Send(request, length);
     	        }
-    	        while (!Main.Wait_For_COM_PORT_RX_READ_MEMORY_ADRESS_FROM(time));
+    	        while (!Wait_For_COM_PORT_RX_READ_MEMORY_ADRESS_FROM(time));
     	        if (gave_up)
     	            break;
     	        // The reply data starts at RX_buffer[4].
     	        for (int index = 0; index < number_data_to_read; ++index)
-    	            data[index] = Main.RX_buffer[index + 4];
+    	            data[index] = RX_buffer[index + 4];
     	        // The CRC is recomputed over the length bytes and the received frame. Because the
     	        // received CRC is included, the result is 0 only when the frame is intact;
     	        // otherwise the whole request is sent again.
     	        if (number_data_to_read + 7 <= 256)
-    	            crc = Main.culCalcCRC((byte)((number_data_to_read + 6)%256), ushort.MaxValue);
+    	            crc = culCalcCRC((byte)((number_data_to_read + 6)%256), 0xFFFF);
     	        else
-    	            crc = Main.culCalcCRC((byte)170, ushort.MaxValue);
-    	        crc = Main.culCalcCRC((byte) 170, crc);
-    	        crc = Main.culCalcCRC((byte) ((number_data_to_read + 6)/256), crc);
+    	            crc = culCalcCRC(170, 0xFFFF);
+    	        crc = culCalcCRC(170, crc);
+    	        crc = culCalcCRC((byte) ((number_data_to_read + 6)/256), crc);
     	        for (int index = 2; index < number_data_to_read + 6; ++index)
-    	            crc = Main.culCalcCRC(Main.RX_buffer[index], crc);
+    	            crc = culCalcCRC(RX_buffer[index], crc);
     	        if (crc == 0)
     	            break;
-    	        Main.COM_Port_Received_READ_MEMORY_ADRESS_FROM = false;
+    	        COM_Port_Received_READ_MEMORY_ADRESS_FROM = false;
     	    }
     	    if (crc == 0)
     	        Set_RSSI_Picture(number_data_to_read + 6);
@@ -551,8 +551,8 @@ namespace WindowsFormsApplication1
 
     	public bool Wait_For_COM_PORT_RX_WRITE_MEMORY_ADRESS_FROM(int time)
   		{
-    	    DateTime deadline = DateTime.Now.AddMilliseconds((double) time);
-    	    while (!Main.COM_Port_Received_WRITE_MEMORY_ADRESS_FROM)
+    	    DateTime deadline = DateTime.Now.AddMilliseconds(time);
+    	    while (!COM_Port_Received_WRITE_MEMORY_ADRESS_FROM)
     	    {
     	        if (DateTime.Now.CompareTo(deadline) >= 0)
     	            return false;
@@ -576,8 +576,8 @@ namespace WindowsFormsApplication1
 
     	public static bool Wait_For_COM_PORT_RX_READ_MEMORY_ADRESS_FROM(int time)
   		{
-    	    DateTime deadline = DateTime.Now.AddMilliseconds((double) time);
-    	    while (!Main.COM_Port_Received_READ_MEMORY_ADRESS_FROM)
+    	    DateTime deadline = DateTime.Now.AddMilliseconds(time);
+    	    while (!COM_Port_Received_READ_MEMORY_ADRESS_FROM)
     	    {
     	        if (DateTime.Now.CompareTo(deadline) >= 0)
     	            return false;
@@ -615,9 +615,9 @@ namespace WindowsFormsApplication1
   		{
     	    // Rx_Retry counts down to 0 and stays there. Reaching 0 shows the localized error and
     	    // returns true once per call.
-    	    if (Main.Rx_Retry != (byte) 0)
-    	        --Main.Rx_Retry;
-    	    if (Main.Rx_Retry == (byte) 0)
+    	    if (Rx_Retry != 0)
+    	        --Rx_Retry;
+    	    if (Rx_Retry == 0)
     	    {
     	        if (param_user.language == "Francais")
     	            MessageBox.Show("Erreur de communication, rapprocher le produit");
@@ -632,9 +632,9 @@ namespace WindowsFormsApplication1
 
         public static bool Check_Retry_Counter_FW()
         {
-            if (Main.Rx_Retry != (byte)0)
-                --Main.Rx_Retry;
-            if (Main.Rx_Retry == (byte)0)
+            if (Rx_Retry != 0)
+                --Rx_Retry;
+            if (Rx_Retry == 0)
             {
                 if (param_user.language == "Francais")
                     MessageBox.Show("Erreur 5, merci de nous contacter pour mettre a jour votre loader (vous pouvez toujours revenir au firmware precedant v1.0 dans le fichier zip que vous avez telecharge, retirer/remettre la batterie en place puis refaire la meme procedure avec le fichier image v1.0)");
@@ -700,7 +700,7 @@ namespace WindowsFormsApplication1
     	{
     	    int length = 3;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[9] {(byte) 38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, 242, (byte) 0, (byte) 1, (byte) 53};
+    	    byte[] buffer = new byte[9] {38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 1, 53};
     	    COM_Port_Send(buffer, length + 6);
   		}
 
@@ -708,7 +708,7 @@ namespace WindowsFormsApplication1
     	{
     	    int length = 3;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[9] {(byte) 38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, (byte) 0, (byte) 1, (byte) 52};
+    	    byte[] buffer = new byte[9] {38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 1, 52};
     	    COM_Port_Send(buffer, length + 6);
   		}
 
@@ -716,7 +716,7 @@ namespace WindowsFormsApplication1
     	{
     	    int length = 3;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[9] {(byte) 38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, (byte) 0, (byte) 1, (byte) 59};
+    	    byte[] buffer = new byte[9] {38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 1, 59};
     	    COM_Port_Send(buffer, length + 6);
   		}
 
@@ -724,7 +724,7 @@ namespace WindowsFormsApplication1
     	{
     	    int length = 3;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[9] {(byte) 38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, (byte) 0, (byte) 1, (byte) 58};
+    	    byte[] buffer = new byte[9] {38, (byte) (length/256), (byte) length, (byte) (reserved/256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 1, 58};
     	    COM_Port_Send(buffer, length + 6);
   		}
 
@@ -732,7 +732,7 @@ namespace WindowsFormsApplication1
     	{
     	    int length = 3;
     	    int reserved = 0;
-    	    byte[] buffer = new byte[9] {(byte) 38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, SEND_NOW_TO_CC2500, (byte) 0, (byte) 1, (byte) 61};
+    	    byte[] buffer = new byte[9] {38, (byte) (length / 256), (byte) length, (byte) (reserved / 256), (byte) reserved, SEND_NOW_TO_CC2500, 0, 1, 61};
             COM_Port_Send(buffer, length + 6);
   		}
 
