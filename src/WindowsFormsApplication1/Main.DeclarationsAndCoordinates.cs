@@ -58,21 +58,11 @@ namespace WindowsFormsApplication1
         /// </summary>
         private static int CRC16_POLY = 0x8005;
 
-        // CC2500 register numbers, also used as frame sizes and offsets
-        private const int CCxxx0_FSCTRL1 = 0x0B;
-        private const int CCxxx0_FSCTRL0 = 0x0C;
-        private const int CCxxx0_FREQ2 = 0x0D;
-        private const int CCxxx0_FREQ1 = 0x0E;
-        private const int CCxxx0_FREQ0 = 0x0F;
-        private const int CCxxx0_MDMCFG1 = 0x13;
-        private const int CCxxx0_DEVIATN = 0x15;
-        private const int CCxxx0_MCSM2 = 0x16;
-        private const int CCxxx0_MCSM1 = 0x17;
-        private const int CCxxx0_WOREVT1 = 0x1E;
-        private const int CCxxx0_TEST1 = 0x2D;
+        // Waypoint records and the setup block in device memory
+        private const int WP_RECORD_LENGTH = 12;
+        private const int SETUP_DATA_LENGTH = 19;
 
-        // GPS_KML_template indices
-        private const int name = 3;
+        // GPS_KML_template index
         private const int KmlTrailerLastLine = 20;
 
         // Device and dongle request codes
@@ -87,7 +77,6 @@ namespace WindowsFormsApplication1
         // Device memory addresses
         private const int FLASH_DATA_WP_START_ADDR = 0x1000;
         private const int EEPROM_WRITE_WP_START_ADDR = 0x81000;
-        private const int EEPROM_ADD_MAG_GPS_HEADING = 0x98;
         private int base_offset = 0;
         #endregion
 
@@ -361,7 +350,7 @@ namespace WindowsFormsApplication1
             // "N45°30.000'"). Minutes are not zero-padded (45.05 gives "N45°5.000'"), and 0 is
             // written as north.
             String Str;
-            double Double_max;
+            double Degrees;
 
             // Start the buffer
             Str = "";
@@ -376,9 +365,9 @@ namespace WindowsFormsApplication1
             {
                 Str += ("N");                                                   // Latitude is North
             }
-            Double_max = Math.Truncate(value);
-            Str += Double_max.ToString() + '°';                                 // insert Degrees
-            value -= Double_max;
+            Degrees = Math.Truncate(value);
+            Str += Degrees.ToString() + '°';                                 // insert Degrees
+            value -= Degrees;
             value *= 100;
             // Rounding to 3 decimals keeps the thousandth of a minute and hides binary noise such
             // as 30.4999999.
@@ -402,7 +391,7 @@ namespace WindowsFormsApplication1
             // Same layout as the latitude formatter. West is written O when the language setting
             // is exactly "Francais" and W otherwise; the longitude parsers accept both letters.
             String Str;
-            double Double_max;
+            double Degrees;
 
             // Start the buffer
             Str = "";
@@ -424,9 +413,9 @@ namespace WindowsFormsApplication1
             {
                 Str += ("E");                                                   // Longitude is East
             }
-            Double_max = Math.Truncate(value);
-            Str += Double_max.ToString() + '°';                                 // insert Degrees
-            value -= Double_max;
+            Degrees = Math.Truncate(value);
+            Str += Degrees.ToString() + '°';                                 // insert Degrees
+            value -= Degrees;
             value *= 100;
             value = Math.Round(value, 3);
             if (value == Math.Truncate(value))
@@ -581,7 +570,7 @@ namespace WindowsFormsApplication1
             float wp_latitude_degdec = 0;
             float wp_latitude_minutesdec = 0;
             int i;
-            float Longitude_dec;
+            float Latitude_dec;
 
             // Verify value isn't null
             if (value == null)
@@ -683,8 +672,8 @@ namespace WindowsFormsApplication1
             }
 
             // Convert the value into an unique variable: 
-            Longitude_dec = (float)wp_latitude_minutesdec / (float)10000000;
-            wp_latitude_degdec = wp_latitude_degdec + Longitude_dec;
+            Latitude_dec = (float)wp_latitude_minutesdec / (float)10000000;
+            wp_latitude_degdec = wp_latitude_degdec + Latitude_dec;
             
             // Check if the latitude is negative
             if ((value.StartsWith("-") || value.StartsWith("S")))

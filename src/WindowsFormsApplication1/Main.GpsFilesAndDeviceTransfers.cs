@@ -112,7 +112,7 @@ namespace WindowsFormsApplication1
                                         string temp_latitude = "";
                                         // Parsing of the coordinate starts at this fixed column,
                                         // so the time field must always have the same width.
-                                        int temp_Index_prep = CCxxx0_FSCTRL1;
+                                        int temp_Index_prep = 11;
                                         // Degrees run up to the degree sign (code 176). The text
                                         // is expected as degrees°minutes'decimal' with the
                                         // hemisphere letter two characters after the closing
@@ -484,7 +484,7 @@ namespace WindowsFormsApplication1
             if (Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED && NS_Device_Communication_State == LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED)
             {
                 // Read pointer VS transmission length
-                int Transmission_Length = CCxxx0_MDMCFG1;
+                int Transmission_Length = 19;
                 int Tx_Address = 0;
                 // Timer 2 stays stopped for the whole transfer and is restarted on every path once
                 // the connection check has passed.
@@ -499,9 +499,9 @@ namespace WindowsFormsApplication1
                 Buf[2] = (byte)(Transmission_Length & 0xFF);
                 Buf[3] = (byte)(Tx_Address / 0x100);
                 Buf[4] = (byte)(Tx_Address & 0xFF);
-                Buf[5] = 0xF2;
+                Buf[5] = SEND_NOW_TO_CC2500;
                 Buf[6] = 0;                                             // Format the header
-                Buf[7] = CCxxx0_FSCTRL1;
+                Buf[7] = 11;
                 Buf[8] = 0x7F;
                 Buf[9] = 0x09;
                 Buf[10] = CC2500_NS360RC_DEVICE_ADDRESS;                                  // Format the data payload
@@ -530,9 +530,8 @@ namespace WindowsFormsApplication1
                 COM_Port_Received_READ_MEMORY_ADRESS_FROM = false;
                 NSCOMport_DiscardInBuffer();
                 NSCOMport_DiscardOutBuffer();
-                byte[] Read_buffer = new byte[FLASH_DATA_WP_START_ADDR];    // Mapped part in flash
-                byte[] temp_Read_buffer_chunk = new byte[120];
-                temp_Read_buffer_chunk = Send_Read_Memory_Adress(FLASH_DATA_WP_START_ADDR, 120, 500);
+                byte[] Read_buffer = new byte[4096];    // Mapped part in flash
+                byte[] temp_Read_buffer_chunk = Send_Read_Memory_Adress(FLASH_DATA_WP_START_ADDR, 120, 500);
                 // A non-zero Rx_Retry left after Send_Read_Memory_Adress is taken as a successful
                 // reply. On failure the waypoint table is left as it was.
                 if(Rx_Retry!=0)
@@ -561,7 +560,7 @@ namespace WindowsFormsApplication1
                 Stop_Timer2();                                                      // Stop SysTick timer 2
                 progressBarWP.Value = 0;
                 progressBarWP.Visible = true;
-                // Ten waypoints are packed, each CCxxx0_FSCTRL0 bytes apart: latitude and
+                // Ten waypoints are packed, each WP_RECORD_LENGTH bytes apart: latitude and
                 // longitude as 32-bit little-endian ints, then the name from offset 8.
                 for (int i = 0; i < 10; i++)             // Convert Data to specific buffer to send and fill buffer to send (erase before to set unused WP to 0)
                 {
@@ -572,14 +571,14 @@ namespace WindowsFormsApplication1
                     // A coordinate that fails to convert is sent as 0.
                     if (lat == null) lat = 0;
                     if (lon == null) lon = 0;
-                    Buffer_data_to_send[CCxxx0_FSCTRL0 * i] = (byte)((int)(lat * 1000000));        // 32 bits latitude
-                    Buffer_data_to_send[1 + CCxxx0_FSCTRL0 * i] = (byte)((int)(lat * 1000000) >> 8);
-                    Buffer_data_to_send[2 + CCxxx0_FSCTRL0 * i] = (byte)((int)(lat * 1000000) >> 16);
-                    Buffer_data_to_send[3 + CCxxx0_FSCTRL0 * i] = (byte)((int)(lat * 1000000) >> 24);
-                    Buffer_data_to_send[4 + CCxxx0_FSCTRL0 * i] = (byte)((int)(lon * 1000000));        // 32 bits longitude
-                    Buffer_data_to_send[5 + CCxxx0_FSCTRL0 * i] = (byte)((int)(lon * 1000000) >> 8);
-                    Buffer_data_to_send[6 + CCxxx0_FSCTRL0 * i] = (byte)((int)(lon * 1000000) >> 16);
-                    Buffer_data_to_send[7 + CCxxx0_FSCTRL0 * i] = (byte)((int)(lon * 1000000) >> 24);
+                    Buffer_data_to_send[WP_RECORD_LENGTH * i] = (byte)((int)(lat * 1000000));        // 32 bits latitude
+                    Buffer_data_to_send[1 + WP_RECORD_LENGTH * i] = (byte)((int)(lat * 1000000) >> 8);
+                    Buffer_data_to_send[2 + WP_RECORD_LENGTH * i] = (byte)((int)(lat * 1000000) >> 16);
+                    Buffer_data_to_send[3 + WP_RECORD_LENGTH * i] = (byte)((int)(lat * 1000000) >> 24);
+                    Buffer_data_to_send[4 + WP_RECORD_LENGTH * i] = (byte)((int)(lon * 1000000));        // 32 bits longitude
+                    Buffer_data_to_send[5 + WP_RECORD_LENGTH * i] = (byte)((int)(lon * 1000000) >> 8);
+                    Buffer_data_to_send[6 + WP_RECORD_LENGTH * i] = (byte)((int)(lon * 1000000) >> 16);
+                    Buffer_data_to_send[7 + WP_RECORD_LENGTH * i] = (byte)((int)(lon * 1000000) >> 24);
                     int number_of_char = (WPBindingSource[i] as Waypoint).Wp_Name.Length;
                     int k = 0;
                     while ((k < number_of_char) && (k < 4))
@@ -587,7 +586,7 @@ namespace WindowsFormsApplication1
                         // This uses += on a freshly zeroed buffer, so each name byte ends up equal
                         // to the character. Only the first 4 characters are sent and anything
                         // beyond a byte is truncated.
-                        Buffer_data_to_send[8 + k + CCxxx0_FSCTRL0 * i] += (byte)(WPBindingSource[i] as Waypoint).Wp_Name.ToCharArray()[k];          // Changed to 8 after test cycling
+                        Buffer_data_to_send[8 + k + WP_RECORD_LENGTH * i] += (byte)(WPBindingSource[i] as Waypoint).Wp_Name.ToCharArray()[k];          // Changed to 8 after test cycling
                         k = k + 1;
                     }
                 }
@@ -631,17 +630,17 @@ namespace WindowsFormsApplication1
                 // Preparation of buffer to send
                 byte[] Buffer_data_to_send = new byte[120];
                 // Records are 12 bytes here. Coordinates are zeroed and bytes 8 to 11 of each
-                // record, the name area, are set to CCxxx0_TEST1.
+                // record, the name area, are set to '-' (0x2D).
                 for (int i = 0; i < 120; i++)                    // Set buffer to 0x00, then bufferos received by CC2500 to 0xFF
                     Buffer_data_to_send[i] = 0x00;
                 for (int i = 8; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
-                    Buffer_data_to_send[i] = CCxxx0_TEST1;
+                    Buffer_data_to_send[i] = 0x2D;
                 for (int i = 9; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
-                    Buffer_data_to_send[i] = CCxxx0_TEST1;
+                    Buffer_data_to_send[i] = 0x2D;
                 for (int i = 10; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
-                    Buffer_data_to_send[i] = CCxxx0_TEST1;
+                    Buffer_data_to_send[i] = 0x2D;
                 for (int i = 11; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
-                    Buffer_data_to_send[i] = CCxxx0_TEST1;
+                    Buffer_data_to_send[i] = 0x2D;
 
                 Rx_Retry = 3;
                 COM_Port_Received_WRITE_MEMORY_ADRESS_FROM = false;
@@ -706,7 +705,7 @@ namespace WindowsFormsApplication1
                 Rx_Retry = 6;
                 COM_Port_Received_WRITE_MEMORY_ADRESS_FROM = false;
                 // Initialize buffer containing data to send for setup
-                byte[] Buffer_data_to_send = new byte[CCxxx0_MDMCFG1];
+                byte[] Buffer_data_to_send = new byte[SETUP_DATA_LENGTH];
 
                 // Setting byte positions must match the ones read back in setuploadfromdevice.
                 Buffer_data_to_send[2] = Convert.ToByte(comboBoxWPheading.SelectedIndex);
@@ -745,7 +744,7 @@ namespace WindowsFormsApplication1
                     NSCOMport_DiscardOutBuffer();
                     // Writes go to base_offset plus 0x80000, while load reads from base_offset
                     // itself.
-                    Send_Write_Memory_Adress(0x80000 + base_offset, Buffer_data_to_send, CCxxx0_MDMCFG1);
+                    Send_Write_Memory_Adress(0x80000 + base_offset, Buffer_data_to_send, SETUP_DATA_LENGTH);
                 }
                 while (!Check_Retry_Counter() && !Wait_For_COM_PORT_RX_WRITE_MEMORY_ADRESS_FROM(500));
                 
@@ -772,7 +771,7 @@ namespace WindowsFormsApplication1
             {
                 int temp;
                 // Initialize reception buffers
-                byte[] tempBuffer = new byte[CCxxx0_MDMCFG1];   // Send read memory address including : CRC
+                byte[] tempBuffer;   // Send read memory address including : CRC
                 Stop_Timer2();                                  // Stop SysTick timer 2
                 NSCOMport_DiscardInBuffer();
                 NSCOMport_DiscardOutBuffer();
@@ -780,7 +779,7 @@ namespace WindowsFormsApplication1
                 progressBarSetup.Visible = true;
 
                 // Process
-                tempBuffer = Send_Read_Memory_Adress(base_offset, CCxxx0_MDMCFG1, 200);
+                tempBuffer = Send_Read_Memory_Adress(base_offset, SETUP_DATA_LENGTH, 200);
                 // Rx_Retry still non-zero means the read answered. Otherwise every box keeps its
                 // current choice.
                 if (Rx_Retry != 0)

@@ -138,8 +138,8 @@ namespace WindowsFormsApplication1
                 comboBoxSelectednumber = comboBoxCOG_Sensitivity.SelectedIndex;
                 comboBoxCOG_Sensitivity.Items.Clear();
                 labelCOG_Sensitivity.Text = "Sensibilité du cap GPS";
-                string[] StringArray7 = new string[] { "Lo: Sensibilité faible", "Med: Sensibilité moyenne", "Hi: Sensibilité élevée" };
-                comboBoxCOG_Sensitivity.Items.AddRange(StringArray7);
+                string[] items_COG_sensitivity = new string[] { "Lo: Sensibilité faible", "Med: Sensibilité moyenne", "Hi: Sensibilité élevée" };
+                comboBoxCOG_Sensitivity.Items.AddRange(items_COG_sensitivity);
                 comboBoxCOG_Sensitivity.SelectedIndex = comboBoxSelectednumber;
                 toolTip1.SetToolTip(labelCOG_Sensitivity, "Permet le réglage de la sensibilité de l'affichage du cap GPS");
                 toolTip1.SetToolTip(comboBoxCOG_Sensitivity, "Permet le réglage de la sensibilité de l'affichage du cap GPS");
@@ -147,8 +147,8 @@ namespace WindowsFormsApplication1
                 comboBoxSelectednumber = comboBoxSpeedSensitivity.SelectedIndex;
                 comboBoxSpeedSensitivity.Items.Clear();
                 labelSPE_Sensitivity.Text = "Sensibilité vitesse";
-                string[] StringArray8 = new string[] { "Lo: Sensibilité faible", "Med: Sensibilité moyenne", "Hi: Sensibilité élevée" };
-                comboBoxSpeedSensitivity.Items.AddRange(StringArray8);
+                string[] items_speed_sensitivity = new string[] { "Lo: Sensibilité faible", "Med: Sensibilité moyenne", "Hi: Sensibilité élevée" };
+                comboBoxSpeedSensitivity.Items.AddRange(items_speed_sensitivity);
                 comboBoxSpeedSensitivity.SelectedIndex = comboBoxSelectednumber;
                 toolTip1.SetToolTip(labelSPE_Sensitivity, "Permet le réglage de la sensibilité de l'affichage de la vitesse");
                 toolTip1.SetToolTip(comboBoxSpeedSensitivity, "Permet le réglage de la sensibilité de l'affichage de la vitesse");
@@ -158,8 +158,8 @@ namespace WindowsFormsApplication1
                 comboBoxSpeedAverageTime.Items.Clear();
                 labelSpeedAverage.Text = "Temps pour le calcul de la vitesse maximum";
                 toolTip1.SetToolTip(comboBoxSpeedAverageTime, "Sélection du temps pour le calcul de la vitesse maximum moyenne affichée dans l'écran information");
-                string[] StringArray11 = new string[] { "3 secondes", "4 secondes", "5 secondes", "6 secondes", "7 secondes", "8 secondes", "9 secondes", "10 secondes" };
-                comboBoxSpeedAverageTime.Items.AddRange(StringArray11);
+                string[] items_speed_average_time = new string[] { "3 secondes", "4 secondes", "5 secondes", "6 secondes", "7 secondes", "8 secondes", "9 secondes", "10 secondes" };
+                comboBoxSpeedAverageTime.Items.AddRange(items_speed_average_time);
                 comboBoxSpeedAverageTime.SelectedIndex = comboBoxSelectednumber;
                 toolTip1.SetToolTip(labelSpeedAverage, "Sélection du temps pour le calcul de la vitesse maximum moyenne affichée dans l'écran information");
                 toolTip1.SetToolTip(comboBoxSpeedAverageTime, "Sélection du temps pour le calcul de la vitesse maximum moyenne affichée dans l'écran information");
@@ -177,11 +177,11 @@ namespace WindowsFormsApplication1
                 groupBoxWP.Text = "Menu Waypoint : durées d'affichage";
                 // Index 0 is "OFF" and index n is n seconds, so each index equals the duration it
                 // shows.
-                string[] StringArray16 = new string[] { "OFF", "1 sec", "2 sec", "3 sec", "4 sec", "5 sec", "6 sec", "7 sec", "8 sec", "9 sec", "10 sec" };
-                comboBoxWPheading.Items.AddRange(StringArray16);
-                comboBoxWPspeed.Items.AddRange(StringArray16);
-                comboBoxWPdistance.Items.AddRange(StringArray16);
-                comboBoxWPDiffheading.Items.AddRange(StringArray16);
+                string[] items_display_time = new string[] { "OFF", "1 sec", "2 sec", "3 sec", "4 sec", "5 sec", "6 sec", "7 sec", "8 sec", "9 sec", "10 sec" };
+                comboBoxWPheading.Items.AddRange(items_display_time);
+                comboBoxWPspeed.Items.AddRange(items_display_time);
+                comboBoxWPdistance.Items.AddRange(items_display_time);
+                comboBoxWPDiffheading.Items.AddRange(items_display_time);
                 comboBoxWPheading.SelectedIndex = comboBoxSelectednumber;
                 comboBoxWPspeed.SelectedIndex = comboBoxSelectednumber2;
                 comboBoxWPdistance.SelectedIndex = comboBoxSelectednumber3;
@@ -203,9 +203,9 @@ namespace WindowsFormsApplication1
                 comboBoxSelectednumber = comboBoxLoggerGPS.SelectedIndex;
                 comboBoxLoggerGPS.Items.Clear();
                 labelLoggerGPS.Text = "Trace GPS : temps entre chaque point et déclenchement";
-                // Entries run from 1 sec up to CCxxx0_WOREVT1 sec. Index i therefore means i+1
+                // Entries run from 1 sec up to 30 sec. Index i therefore means i+1
                 // seconds.
-                for (int i = 1; i <= CCxxx0_WOREVT1; i++)
+                for (int i = 1; i <= 30; i++)
                     comboBoxLoggerGPS.Items.Add(i + " sec");
                 comboBoxLoggerGPS.SelectedIndex = comboBoxSelectednumber;
 
@@ -216,8 +216,8 @@ namespace WindowsFormsApplication1
                 comboBoxLoggerGPScondition.Items.Clear();
                 // The order here (none, always, on countdown end) must match the English list,
                 // since only the index survives the switch.
-                string[] StringArray19 = new string[] { "Pas d'enregistrement", "Enregistrement trace GPS toujours active", "Enregistrement trace GPS sur fin du compte à rebours" };
-                comboBoxLoggerGPScondition.Items.AddRange(StringArray19);
+                string[] items_logger_condition = new string[] { "Pas d'enregistrement", "Enregistrement trace GPS toujours active", "Enregistrement trace GPS sur fin du compte à rebours" };
+                comboBoxLoggerGPScondition.Items.AddRange(items_logger_condition);
                 comboBoxLoggerGPScondition.SelectedIndex = comboBoxSelectednumber;
 
                 toolTip1.SetToolTip(comboBoxLoggerGPScondition, "Permet de définir si la trace GPS est désactivée, commence automatiquement à la mise en route du produit ou bien lorsque le compte à rebours passe par 0:00 (la couverture satellite doit être suffisante)");
@@ -233,7 +233,7 @@ namespace WindowsFormsApplication1
                 altitudecomboBox.Items.AddRange(this.item_altitude_french);
                 distancecomboBox.Items.Clear();
                 distancecomboBox.Items.AddRange(this.item_distance_french);
-                this.helpToolStripMenuItem.Size = new System.Drawing.Size(EEPROM_ADD_MAG_GPS_HEADING, CCxxx0_MCSM2);
+                this.helpToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
                 this.helpToolStripMenuItem.Text = "Mode d'emploi";
                 groupBoxInfoScreen.Text = "Ecran d'information: Intervalle de temps";
                 groupBoxGPSLogger.Text = "Paramètres trace GPS";
@@ -344,8 +344,8 @@ namespace WindowsFormsApplication1
                 labelCOG_Sensitivity.Text = "GPS Heading sensitivity";
                 // The trailing space in the medium entry is part of the shown text. Only the index
                 // is carried across languages.
-                string[] StringArray7 = new string[] { "Lo: Low sensitivity", "Med: Medium sensitivity ", "Hi: High sensitivity" };
-                comboBoxCOG_Sensitivity.Items.AddRange(StringArray7);
+                string[] items_COG_sensitivity = new string[] { "Lo: Low sensitivity", "Med: Medium sensitivity ", "Hi: High sensitivity" };
+                comboBoxCOG_Sensitivity.Items.AddRange(items_COG_sensitivity);
                 comboBoxCOG_Sensitivity.SelectedIndex = comboBoxSelectednumber;
                 toolTip1.SetToolTip(labelCOG_Sensitivity, "Set the time for the average GPS heading calculation displayed on the RUN screen");
                 toolTip1.SetToolTip(comboBoxCOG_Sensitivity, "Set the time for the average GPS heading calculation displayed on the RUN screen");
@@ -353,8 +353,8 @@ namespace WindowsFormsApplication1
                 comboBoxSelectednumber = comboBoxSpeedSensitivity.SelectedIndex;
                 comboBoxSpeedSensitivity.Items.Clear();
                 labelSPE_Sensitivity.Text = "Speed sensitivity";
-                string[] StringArray8 = new string[] { "Lo: Low sensitivity", "Med: Medium sensitivity ", "Hi: High sensitivity" };
-                comboBoxSpeedSensitivity.Items.AddRange(StringArray8);
+                string[] items_speed_sensitivity = new string[] { "Lo: Low sensitivity", "Med: Medium sensitivity ", "Hi: High sensitivity" };
+                comboBoxSpeedSensitivity.Items.AddRange(items_speed_sensitivity);
                 comboBoxSpeedSensitivity.SelectedIndex = comboBoxSelectednumber;
                 toolTip1.SetToolTip(labelSPE_Sensitivity, "Set the time for the average speed calculation displayed on the RUN screen");
                 toolTip1.SetToolTip(comboBoxSpeedSensitivity, "Set the time for the average speed calculation displayed on the RUN screen");
@@ -363,8 +363,8 @@ namespace WindowsFormsApplication1
                 comboBoxSpeedAverageTime.Items.Clear();
                 labelSpeedAverage.Text = "Average time for the max speed computation";
                 toolTip1.SetToolTip(comboBoxSpeedAverageTime, "The max speed displayed in the information screen is averaged based on the time entered here");
-                string[] StringArray11 = new string[] { "3 seconds", "4 seconds", "5 seconds", "6 seconds", "7 seconds", "8 seconds", "9 seconds", "10 seconds" };
-                comboBoxSpeedAverageTime.Items.AddRange(StringArray11);
+                string[] items_speed_average_time = new string[] { "3 seconds", "4 seconds", "5 seconds", "6 seconds", "7 seconds", "8 seconds", "9 seconds", "10 seconds" };
+                comboBoxSpeedAverageTime.Items.AddRange(items_speed_average_time);
                 comboBoxSpeedAverageTime.SelectedIndex = comboBoxSelectednumber;
                 toolTip1.SetToolTip(labelSpeedAverage, "The max speed displayed in the information screen is averaged based on the time entered here");
                 toolTip1.SetToolTip(comboBoxSpeedAverageTime, "The max speed displayed in the information screen is averaged based on the time entered here");
@@ -378,11 +378,11 @@ namespace WindowsFormsApplication1
                 comboBoxWPdistance.Items.Clear();
                 comboBoxWPDiffheading.Items.Clear();
                 groupBoxWP.Text = "Waypoint menu : display time";
-                string[] StringArray16 = new string[] { "OFF", "1 sec", "2 sec", "3 sec", "4 sec", "5 sec", "6 sec", "7 sec", "8 sec", "9 sec", "10 sec" };
-                comboBoxWPheading.Items.AddRange(StringArray16);
-                comboBoxWPspeed.Items.AddRange(StringArray16);
-                comboBoxWPdistance.Items.AddRange(StringArray16);
-                comboBoxWPDiffheading.Items.AddRange(StringArray16);
+                string[] items_display_time = new string[] { "OFF", "1 sec", "2 sec", "3 sec", "4 sec", "5 sec", "6 sec", "7 sec", "8 sec", "9 sec", "10 sec" };
+                comboBoxWPheading.Items.AddRange(items_display_time);
+                comboBoxWPspeed.Items.AddRange(items_display_time);
+                comboBoxWPdistance.Items.AddRange(items_display_time);
+                comboBoxWPDiffheading.Items.AddRange(items_display_time);
                 comboBoxWPheading.SelectedIndex = comboBoxSelectednumber;
                 comboBoxWPspeed.SelectedIndex = comboBoxSelectednumber2;
                 comboBoxWPdistance.SelectedIndex = comboBoxSelectednumber3;
@@ -404,8 +404,8 @@ namespace WindowsFormsApplication1
                 comboBoxSelectednumber = comboBoxLoggerGPS.SelectedIndex;
                 comboBoxLoggerGPS.Items.Clear();
                 labelLoggerGPS.Text = "GPS Logger : time in between each point";
-                // Same range as the French branch, 1 to CCxxx0_WOREVT1 seconds.
-                for (int i = 1; i <= CCxxx0_WOREVT1; i++)
+                // Same range as the French branch, 1 to 30 seconds.
+                for (int i = 1; i <= 30; i++)
                     comboBoxLoggerGPS.Items.Add(i + " sec");
                 comboBoxLoggerGPS.SelectedIndex = comboBoxSelectednumber;
 
@@ -414,8 +414,8 @@ namespace WindowsFormsApplication1
 
                 comboBoxSelectednumber = comboBoxLoggerGPScondition.SelectedIndex;
                 comboBoxLoggerGPScondition.Items.Clear();
-                string[] StringArray19 = new string[] { "No record", "GPS trace record always ON", "GPS trace record at end of timer down" };
-                comboBoxLoggerGPScondition.Items.AddRange(StringArray19);
+                string[] items_logger_condition = new string[] { "No record", "GPS trace record always ON", "GPS trace record at end of timer down" };
+                comboBoxLoggerGPScondition.Items.AddRange(items_logger_condition);
                 comboBoxLoggerGPScondition.SelectedIndex = comboBoxSelectednumber;
 
                 toolTip1.SetToolTip(comboBoxLoggerGPScondition, "Define if the GPS log is disabled, starts when the NS-START.Pro is powered or when the NS-START.Pro timer starts up-counting (the satellite coverage must be good enough)");
@@ -427,7 +427,7 @@ namespace WindowsFormsApplication1
                 altitudecomboBox.Items.AddRange(this.item_altitude_english);
                 distancecomboBox.Items.Clear();
                 distancecomboBox.Items.AddRange(this.item_distance_english);
-                this.helpToolStripMenuItem.Size = new System.Drawing.Size(EEPROM_ADD_MAG_GPS_HEADING, CCxxx0_MCSM2);
+                this.helpToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
                 this.helpToolStripMenuItem.Text = "Online manual";
                 groupBoxInfoScreen.Text = "Information Screen : Speed average time";
                 groupBoxGPSLogger.Text = "GPS data logger settings";
@@ -594,10 +594,10 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void flag_upgrade_button(object sender, EventArgs e)
         {
-            Int32 SendLength = CCxxx0_FREQ1;
+            Int32 SendLength = 14;
             Int32 tempLength = 0;
             Byte[] send_dataline = new Byte[SendLength];
-            send_dataline[0] = (byte)0x26;
+            send_dataline[0] = 0x26;
             // Total frame length goes in as a big-endian 16-bit value. For a length of 300 this
             // gives 0x01 then 0x2C, since the byte cast keeps only the low 8 bits.
             send_dataline[1] = (byte)(SendLength / 256);
@@ -605,25 +605,24 @@ namespace WindowsFormsApplication1
             // The second 16-bit field is always zero for this request.
             send_dataline[3] = (byte)(tempLength / 256);
             send_dataline[4] = (byte)tempLength;
-            send_dataline[5] = (byte)0xF2; // Write Command
+            send_dataline[5] = SEND_NOW_TO_CC2500; // Write Command
             send_dataline[6] = 0x00; //Check C1..C10
             send_dataline[7] = 0x06; //check C1..C10
             send_dataline[8] = 0x7F;
             send_dataline[9] = 0x04;
             send_dataline[10] = CC2500_NS360RC_DEVICE_ADDRESS;
-            // The request code sits at index CCxxx0_FSCTRL1, the last byte covered by the CRC.
-            send_dataline[CCxxx0_FSCTRL1] = NS360RC_ERASE_FIRMWARE_UPDATE_FLAG_RQ;
+            // The request code sits at index 11, the last byte covered by the CRC.
+            send_dataline[11] = NS360RC_ERASE_FIRMWARE_UPDATE_FLAG_RQ;
             
-            // The CRC starts at 0xFFFF and covers bytes 9 through CCxxx0_FSCTRL1 inclusive. The
+            // The CRC starts at 0xFFFF and covers bytes 9 through 11 inclusive. The
             // header bytes 0 to 8 are not included. Changing any covered byte after this loop
             // invalidates the frame.
-            ushort checksum37 = 0xFFFF;
-            for (byte j = 9; j <= CCxxx0_FSCTRL1; j++)
-            { checksum37 = culCalcCRC(Convert.ToByte(send_dataline[j]), Convert.ToUInt16(checksum37)); }
-            // The CRC is stored high byte first at CCxxx0_FSCTRL0, then the low byte at
-            // CCxxx0_FREQ2.
-            send_dataline[CCxxx0_FSCTRL0] = (byte)(checksum37 >> 8);
-            send_dataline[CCxxx0_FREQ2] = (byte)(checksum37 & 0x00FF);
+            ushort checksum = 0xFFFF;
+            for (byte j = 9; j <= 11; j++)
+            { checksum = culCalcCRC(send_dataline[j], checksum); }
+            // The CRC is stored high byte first at 12, then the low byte at 13.
+            send_dataline[12] = (byte)(checksum >> 8);
+            send_dataline[13] = (byte)(checksum & 0x00FF);
             // The following is MSB first, LSB last (it seems to work this way). 
             //the device is waiting for a 0xF2 
 

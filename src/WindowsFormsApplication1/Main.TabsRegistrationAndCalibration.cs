@@ -118,54 +118,53 @@ namespace WindowsFormsApplication1
                 if ((Communication_State == USB_COMMUNICATION_STATE_MACHINE.CONNECTED) && (NS_Device_Communication_State == LORVATRA_DEVICE_COMMUNICATION_STATE_MACHINE.CONNECTED))
                 {
 
-                    int ptypewritewp = CCxxx0_MDMCFG1;
-                    int ptarget1writewp = 0;
-                    byte[] tx_buf_HID_write_wp = new byte[ptypewritewp];
-                    tx_buf_HID_write_wp[0] = 0x26;
+                    int Transmission_Length = 19;
+                    int Tx_Address = 0;
+                    byte[] Buf = new byte[Transmission_Length];
+                    Buf[0] = 0x26;
                     // Bytes 1-2 hold the frame length big-endian and bytes 3-4 a zero target, both
                     // split as high byte then low byte.
-                    tx_buf_HID_write_wp[1] = (byte)(ptypewritewp / 256);
-                    tx_buf_HID_write_wp[2] = (byte)(ptypewritewp);
-                    tx_buf_HID_write_wp[3] = (byte)(ptarget1writewp / 256);
-                    tx_buf_HID_write_wp[4] = (byte)(ptarget1writewp);
+                    Buf[1] = (byte)(Transmission_Length / 256);
+                    Buf[2] = (byte)(Transmission_Length);
+                    Buf[3] = (byte)(Tx_Address / 256);
+                    Buf[4] = (byte)(Tx_Address);
 
-                    tx_buf_HID_write_wp[5] = 0xF2; tx_buf_HID_write_wp[6] = 0x00; tx_buf_HID_write_wp[7] = CCxxx0_FSCTRL1;
+                    Buf[5] = SEND_NOW_TO_CC2500; Buf[6] = 0x00; Buf[7] = 11;
                     // all datas encapsulate
-                    tx_buf_HID_write_wp[8] = 0x7F;
-                    tx_buf_HID_write_wp[9] = 0x09;
-                    tx_buf_HID_write_wp[10] = CC2500_NS_DEVICE_ADDRESS; tx_buf_HID_write_wp[11] = READ_MEMORY_ADRESS_FROM;
+                    Buf[8] = 0x7F;
+                    Buf[9] = 0x09;
+                    Buf[10] = CC2500_NS_DEVICE_ADDRESS; Buf[11] = READ_MEMORY_ADRESS_FROM;
                     // The 24-bit address goes out big-endian, e.g. 155648 = 0x026000 gives 0x02,
                     // 0x60, 0x00; bits above 23 are dropped.
-                    tx_buf_HID_write_wp[12] = (byte)(mem_adress >> 16);
-                    tx_buf_HID_write_wp[13] = (byte)(mem_adress >> 8);
-                    tx_buf_HID_write_wp[14] = (byte)(mem_adress);
+                    Buf[12] = (byte)(mem_adress >> 16);
+                    Buf[13] = (byte)(mem_adress >> 8);
+                    Buf[14] = (byte)(mem_adress);
                     // The count is sent as two bytes, high then low, so 16 gives 0x00, 0x10.
-                    tx_buf_HID_write_wp[15] = (byte)(number_data_to_read / 256);
-                    tx_buf_HID_write_wp[16] = (byte)((number_data_to_read) % 256);
+                    Buf[15] = (byte)(number_data_to_read / 256);
+                    Buf[16] = (byte)((number_data_to_read) % 256);
 
                     UInt16 sum_CRC = 0xFFFF;
                     // The CRC starts at 0xFFFF and covers bytes 9 through 16, from the length byte
                     // to the end of the count, and is stored high byte first at 17-18.
                     for (int i = 9; i <= 16; i++)
                     {
-                        sum_CRC = culCalcCRC(tx_buf_HID_write_wp[i], sum_CRC);
+                        sum_CRC = culCalcCRC(Buf[i], sum_CRC);
                     }
-                    tx_buf_HID_write_wp[17] = (byte)(sum_CRC >> 8);
-                    tx_buf_HID_write_wp[18] = (byte)(sum_CRC);
+                    Buf[17] = (byte)(sum_CRC >> 8);
+                    Buf[18] = (byte)(sum_CRC);
                     COM_Port_Received_READ_MEMORY_ADRESS_FROM = false;
 
                     NSCOMport_DiscardInBuffer();
                     NSCOMport_DiscardOutBuffer();
                     // send wireless command
-                    Byte[] tt = new byte[FLASH_DATA_WP_START_ADDR];
-                    tt = Send_Read_Memory_Adress(mem_adress, number_data_to_read, 400);
+                    Byte[] Read_buffer = Send_Read_Memory_Adress(mem_adress, number_data_to_read, 400);
                    // Rx_Retry at zero means every attempt was used without a reply, so no
                    // signature is returned.
                    if (Rx_Retry == 0) { return null; }
                    NSCOMport_DiscardInBuffer();
                    // The reply is turned into uppercase hex with no separators, e.g. bytes 0x1A
                    // 0x2B give "1A2B".
-                   return BitConverter.ToString(tt).Replace("-", "");
+                   return BitConverter.ToString(Read_buffer).Replace("-", "");
 
                       
 

@@ -684,16 +684,16 @@ namespace WindowsFormsApplication1
                             while ((channel = file.ReadLine()) != null)
                             {
                                 int length = 9;
-                                char[] lat_val = new char[length];
+                                char[] long_val = new char[length];
                                 // The record is fixed-width: latitude text in columns 0 to 7 with
                                 // the hemisphere in column 9, longitude (9 characters) from
-                                // CCxxx0_FSCTRL1, its hemisphere at CCxxx0_DEVIATN, and the name
-                                // from CCxxx0_MCSM1 up to column 26. A shorter line throws and the
+                                // column 11, its hemisphere at column 21, and the name from column
+                                // 23 up to column 26. A shorter line throws and the
                                 // catch reports it.
-                                channel.CopyTo(CCxxx0_FSCTRL1, lat_val, 0, length);
+                                channel.CopyTo(11, long_val, 0, length);
                                 length = 8;
-                                char[] long_val = new char[length];
-                                channel.CopyTo(0, long_val, 0, length);
+                                char[] lat_val = new char[length];
+                                channel.CopyTo(0, lat_val, 0, length);
                                 Waypoint wp = new Waypoint();
                                 wp.Wp_number = cnt;
                                 string str = "";
@@ -701,7 +701,7 @@ namespace WindowsFormsApplication1
                                 double val; double deg;
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    str = str + long_val[i];
+                                    str = str + lat_val[i];
                                 }
                                 // On a parse error a message is shown and val stays 0, so the
                                 // waypoint still loads at zero.
@@ -723,7 +723,7 @@ namespace WindowsFormsApplication1
                                 str = "";
                                 for (int i = 0; i < 9; i++)
                                 {
-                                    str = str + lat_val[i];
+                                    str = str + long_val[i];
                                 }
                                 if (!double.TryParse(str, out val))
                                 {
@@ -734,11 +734,11 @@ namespace WindowsFormsApplication1
                                 val = val - deg;
                                 val = val * 100 / 60;
                                 deg = deg + val;
-                                if (channel[CCxxx0_DEVIATN] == 'W')
+                                if (channel[21] == 'W')
                                     deg = 0 - deg;
                                 wp.Wp_Longitude = GPXConvertdegdecimaltolongitudeMinDecimal((int)(deg * 1000000));
                                 str = "";
-                                for (int i = CCxxx0_MCSM1; i < 27; i++)
+                                for (int i = 23; i < 27; i++)
                                 {
                                     str = str + channel[i];
                                 }
@@ -838,10 +838,10 @@ namespace WindowsFormsApplication1
                 }
 
                 double? ilat = Wp_Convertlatitudetodegdecimal((WPBindingSource.Current as Waypoint).Wp_Latitude);
-                // Longitude is capped at CCxxx0_FSCTRL1 characters, then gets the closing quote.
-                if ((WPBindingSource.Current as Waypoint).Wp_Longitude.Length.CompareTo(CCxxx0_FSCTRL1) > 0)
+                // Longitude is capped at 11 characters, then gets the closing quote.
+                if ((WPBindingSource.Current as Waypoint).Wp_Longitude.Length.CompareTo(11) > 0)
                 {
-                    (WPBindingSource.Current as Waypoint).Wp_Longitude = (WPBindingSource.Current as Waypoint).Wp_Longitude.Remove(CCxxx0_FSCTRL1);
+                    (WPBindingSource.Current as Waypoint).Wp_Longitude = (WPBindingSource.Current as Waypoint).Wp_Longitude.Remove(11);
                 }
 
                 if (!(WPBindingSource.Current as Waypoint).Wp_Longitude.EndsWith("'"))
@@ -889,12 +889,12 @@ namespace WindowsFormsApplication1
             }
             for (int cnt = 0; cnt < 10; cnt++)
             {
-                // Each of the ten records is CCxxx0_FSCTRL0 bytes long. Latitude is at offset 0,
+                // Each of the ten records is WP_RECORD_LENGTH bytes long. Latitude is at offset 0,
                 // longitude at +4 and the 4-byte name at +8, so the record length must be at least
                 // 12.
-                double lat = buffer_WP_Data_Received_retreive_lat_long(CCxxx0_FSCTRL0 * cnt);
-                double lon = buffer_WP_Data_Received_retreive_lat_long(CCxxx0_FSCTRL0 * cnt + 4);
-                string name = buffer_WP_Data_Received_retreive_WPname(CCxxx0_FSCTRL0 * cnt + 8);
+                double lat = buffer_WP_Data_Received_retreive_lat_long(WP_RECORD_LENGTH * cnt);
+                double lon = buffer_WP_Data_Received_retreive_lat_long(WP_RECORD_LENGTH * cnt + 4);
+                string name = buffer_WP_Data_Received_retreive_WPname(WP_RECORD_LENGTH * cnt + 8);
                 Waypoint wp = WPBindingSource[cnt] as Waypoint;
                 wp.Wp_Name = name;
                 wp.Wp_Longitude = Wp_Convertfloatlongitudetostring(lon);

@@ -108,22 +108,22 @@ namespace WindowsFormsApplication1
                             sw.WriteLine("<name>Navigation " + nav.Navigation_number + " - " + nav.Date_time + "</name>");
                             /*ALTITUDE OR NOT*/
                             String string_line;
-                            // Both bounds are inclusive, so the template lines from index name
-                            // through CCxxx0_FREQ2 are all written.
-                            for (int u = name; u <= CCxxx0_FREQ2; u++)
+                            // Both bounds are inclusive, so the template lines from index 3
+                            // through 13 are all written.
+                            for (int u = 3; u <= 13; u++)
                                 sw.WriteLine(GPS_KML_template[u]);
 
-                            // With altitude "OFF", template line CCxxx0_FREQ1 is written.
+                            // With altitude "OFF", template line 14 is written.
                             // Otherwise absolute altitude mode is written so that the viewer uses
                             // the stored heights.
                             if (param_user.altitude == "OFF")
-                                sw.WriteLine(GPS_KML_template[CCxxx0_FREQ1]);
+                                sw.WriteLine(GPS_KML_template[14]);
                             else
                                 sw.WriteLine("<altitudeMode>absolute</altitudeMode>");
 
                             // This template line closes the block before the coordinate list
                             // starts.
-                            sw.WriteLine(GPS_KML_template[CCxxx0_FREQ0]);
+                            sw.WriteLine(GPS_KML_template[15]);
 
                             //COORDINATE VALUE
                             for (int i = 0; i < nav.GPS_Points.Length; i++)
