@@ -469,11 +469,11 @@ namespace WindowsFormsApplication1
             // The serial port is attached to this container so that it is disposed along with the
             // form's components.
             this.components = new System.ComponentModel.Container();
-            Main.NSCOMport = new SerialPort(this.components);
+            NSCOMport = new SerialPort(this.components);
             //RS232
-            Main.NSCOMport.PortName = "Lorvatra";
-            Main.NSCOMport.ErrorReceived += new System.IO.Ports.SerialErrorReceivedEventHandler(NScomport_ErrorReceived);
-            Main.NSCOMport.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(NScomport_DataReceived);
+            NSCOMport.PortName = "Lorvatra";
+            NSCOMport.ErrorReceived += new System.IO.Ports.SerialErrorReceivedEventHandler(NScomport_ErrorReceived);
+            NSCOMport.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(NScomport_DataReceived);
             // Mono's SerialPort never raises DataReceived: there a timer of the UI loop hands the
             // waiting bytes to the same handler, also inside the waits' DoEvents loops.
             // Mono's BindingSource neither makes the row that AddNew adds current nor raises
@@ -487,8 +487,8 @@ namespace WindowsFormsApplication1
                 {
                     try
                     {
-                        if (Main.NSCOMport.IsOpen && Main.NSCOMport.BytesToRead > 0)
-                            NScomport_DataReceived(Main.NSCOMport, null);
+                        if (NSCOMport.IsOpen && NSCOMport.BytesToRead > 0)
+                            NScomport_DataReceived(NSCOMport, null);
                     }
                     catch (Exception ex)
                     {
@@ -522,7 +522,7 @@ namespace WindowsFormsApplication1
             }
             
 
-            WindowsFormsApplication1.Main.StateObjClass stateObjcls = new WindowsFormsApplication1.Main.StateObjClass();
+            StateObjClass stateObjcls = new StateObjClass();
             stateObjcls.TimerCanceled = false;
             stateObjcls.TimerEnabled = false;
             stateObjcls.SomeValue = 1;
@@ -608,8 +608,8 @@ namespace WindowsFormsApplication1
             {
                ( WPBindingSource[j] as Lorvatra.Types.Waypoint).Wp_number =(short)( j );
             }
-            WindowsFormsApplication1.Main.Previous_WP_Long  = ( WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Longitude;
-            WindowsFormsApplication1.Main.Previous_WP_Lat = ( WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Latitude;
+            Previous_WP_Long  = ( WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Longitude;
+            Previous_WP_Lat = ( WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Latitude;
         }
 
 
@@ -625,8 +625,8 @@ namespace WindowsFormsApplication1
                 return;
             }
             (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_number = (short)(wp_count - 1);
-            WindowsFormsApplication1.Main.Previous_WP_Long = (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Longitude;
-            WindowsFormsApplication1.Main.Previous_WP_Lat = (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Latitude;
+            Previous_WP_Long = (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Longitude;
+            Previous_WP_Lat = (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Latitude;
             if (param_user.language == "Francais")
                 (WPBindingSource.Current as Lorvatra.Types.Waypoint).Wp_Name = "Nom ";
             else

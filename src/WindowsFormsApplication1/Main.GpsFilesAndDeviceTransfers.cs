@@ -541,7 +541,7 @@ namespace WindowsFormsApplication1
                     for (uint i = 0; i < 120; i++) Read_buffer[i] = temp_Read_buffer_chunk[i];
                     // Put received data into specific buffer for computation
                     for (int i = 0; i < nb_bytes_to_read; i++)
-                        Main.buffer_WP_Data_Received[i] = Read_buffer[i];
+                        buffer_WP_Data_Received[i] = Read_buffer[i];
                     progressBarWP.Value = 100;
                     NSCOMport_DiscardInBuffer();
                     Update_WP();
