@@ -629,17 +629,17 @@ namespace WindowsFormsApplication1
 
                 // Preparation of buffer to send
                 byte[] Buffer_data_to_send = new byte[120];
-                // Records are 12 bytes here. Coordinates are zeroed and bytes 8 to 11 of each
-                // record, the name area, are set to '-' (0x2D).
+                // Records are WP_RECORD_LENGTH bytes here. Coordinates are zeroed and bytes 8 to 11
+                // of each record, the name area, are set to '-' (0x2D).
                 for (int i = 0; i < 120; i++)                    // Set buffer to 0x00, then bufferos received by CC2500 to 0xFF
                     Buffer_data_to_send[i] = 0x00;
-                for (int i = 8; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
+                for (int i = 8; i < 120; i = i + WP_RECORD_LENGTH)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
                     Buffer_data_to_send[i] = 0x2D;
-                for (int i = 9; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
+                for (int i = 9; i < 120; i = i + WP_RECORD_LENGTH)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
                     Buffer_data_to_send[i] = 0x2D;
-                for (int i = 10; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
+                for (int i = 10; i < 120; i = i + WP_RECORD_LENGTH)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
                     Buffer_data_to_send[i] = 0x2D;
-                for (int i = 11; i < 120; i = i + 12)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
+                for (int i = 11; i < 120; i = i + WP_RECORD_LENGTH)                    // Set buffer to 0x00, then buffer os received by CC2500 to 0xFF
                     Buffer_data_to_send[i] = 0x2D;
 
                 Rx_Retry = 3;
